@@ -281,7 +281,7 @@ public partial class zhandou : MonoBehaviour {
 			// cannot run against a screen that has been hidden.
 			StopAllCoroutines();
 			shuxingjiemian.SetActive (true);
-			GameObject.Find("shuxingjiemian").GetComponent<loading>().wupin_loading(saveplayer);
+			zhuangbei_loading(saveplayer);
 			zhandoujiemian.SetActive (false);
 		    refrushmainscene();
             GameObject.Find("zhandou_type").GetComponent<Text>().text = "0";
@@ -353,7 +353,7 @@ public partial class zhandou : MonoBehaviour {
 		if (!is_not_there1) {
 			petname.text = "他还没有宠物";
 		}
-		GameObject.Find ("shuxingjiemian").GetComponent<loading> ().wupin_loading (saveplayer);
+		zhuangbei_loading (saveplayer);
 
 		// The markers for active party members are only ever turned green here. Members that are
 		// no longer active keep whatever color they already have.
