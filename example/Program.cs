@@ -55,7 +55,7 @@ public static class Program
     static float Number(string s) => float.Parse(s, CultureInfo.InvariantCulture);
 
     // A path: its first name is found as GameObject.Find finds it, the rest are children.
-    static GameObject Path(string path)
+    public static GameObject Path(string path)
     {
         string[] names = path.Split('/');
         GameObject g = GameObject.Find(names[0]) ?? throw new ArgumentException(names[0] + " is not in the scene or hidden");
