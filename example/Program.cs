@@ -3,6 +3,7 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
@@ -46,7 +47,7 @@ public static class Program
             case "prefs": output.WriteLine(w[1] + " = " + PlayerPrefs.GetInt(w[1], -1)); break;
             case "cursor":
                 output.WriteLine("cursor visible: " + Cursor.visible);
-                foreach (string d in Host.drawn) output.WriteLine("drawn: " + d);
+                foreach (var d in Host.drawn.GroupBy(d => d)) output.WriteLine("drawn " + d.Count() + "x: " + d.Key);
                 break;
             default: throw new ArgumentException("unknown command " + w[0]);
         }
