@@ -19,16 +19,9 @@ public static class Changjing
         // Labels the other screens of the game set and read.
         Transform shuju = Obj("shuju", null).transform;
         Label("loaddata", shuju, File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "save.json")));
-        Label("zhandou_type", shuju, "1");
-        Label("zhandou_level", shuju, "10");
-        Label("batting", shuju, "0");
-        Label("battingend", shuju, "0");
-        Label("linggan", shuju, "0");
-        Label("linggan_rate", shuju, "1");
-        Label("turn_number", shuju, "1");
-        Label("monster", shuju, "");
-        Label("zhandoubunus", shuju, "");
-        Label("dangqian_player", shuju, "当前人物:1");
+        foreach (var (name, text) in new[] { ("zhandou_type", "1"), ("zhandou_level", "10"), ("batting", "0"), ("battingend", "0"), ("linggan", "0"),
+            ("linggan_rate", "1"), ("turn_number", "1"), ("monster", ""), ("zhandoubunus", ""), ("dangqian_player", "当前人物:1") })
+            Label(name, shuju, text);
 
         Transform canvas = Obj("Canvas", null).transform;
         GameObject zhandoujiemian = Obj("zhandoujiemian", canvas);
@@ -73,12 +66,9 @@ public static class Changjing
         Obj("bunusinformation_bk", zj).AddComponent<Image>().gameObject.SetActive(false);
         Label("timeshow", Obj("earning", zj).transform, "0:0:0");
         Zhandou(Obj("kaishizhandou", zj));
-        Label("quantimubiao", zj, "集火");
-        Label("iszidong", zj, "0");
-        Label("zidong_text", zj, "自动战斗");
-        Label("xuanze", zj, "1");
-        Label("isxuanzemubiao", zj, "true");
-        Label("isjishixinxi", zj, "0");
+        foreach (var (name, text) in new[] { ("quantimubiao", "集火"), ("iszidong", "0"), ("zidong_text", "自动战斗"), ("xuanze", "1"),
+            ("isxuanzemubiao", "true"), ("isjishixinxi", "0") })
+            Label(name, zj, text);
 
         // 属性界面, shown when the battle screen is left.
         GameObject shuxingjiemian = Obj("shuxingjiemian", canvas);

@@ -22,7 +22,7 @@ public partial class zhandou : MonoBehaviour
             Text maxmp = GameObject.Find("zhandoudanwei" + n).transform.Find("MP").transform.Find("max_MP").gameObject.GetComponent<Text>();
             Text dangqianmp = GameObject.Find("zhandoudanwei" + n).transform.Find("MP").transform.Find("dangqian_MP").gameObject.GetComponent<Text>();
             Text damage = GameObject.Find("zhandoudanwei" + n).transform.Find("damage").gameObject.GetComponent<Text>();
-            Text heal = GameObject.Find("zhandoudanwei" + n).transform.Find("damage").gameObject.GetComponent<Text>();
+            Text heal = GameObject.Find("zhandoudanwei" + n).transform.Find("heal").gameObject.GetComponent<Text>();
             Slider hpbar = GameObject.Find("zhandoudanwei" + n).transform.Find("HP").transform.Find("life_value").gameObject.GetComponent<Slider>();
             Slider mpbar = GameObject.Find("zhandoudanwei" + n).transform.Find("MP").transform.Find("mana_value").gameObject.GetComponent<Slider>();
             damage.text = "";
@@ -120,7 +120,7 @@ public partial class zhandou : MonoBehaviour
             Text maxmp = GameObject.Find("zhandoudanwei" + n).transform.Find("MP").transform.Find("max_MP").gameObject.GetComponent<Text>();
             Text dangqianmp = GameObject.Find("zhandoudanwei" + n).transform.Find("MP").transform.Find("dangqian_MP").gameObject.GetComponent<Text>();
             Text damage = GameObject.Find("zhandoudanwei" + n).transform.Find("damage").gameObject.GetComponent<Text>();
-            Text heal = GameObject.Find("zhandoudanwei" + n).transform.Find("damage").gameObject.GetComponent<Text>();
+            Text heal = GameObject.Find("zhandoudanwei" + n).transform.Find("heal").gameObject.GetComponent<Text>();
             Slider hpbar = GameObject.Find("zhandoudanwei" + n).transform.Find("HP").transform.Find("life_value").gameObject.GetComponent<Slider>();
             Slider mpbar = GameObject.Find("zhandoudanwei" + n).transform.Find("MP").transform.Find("mana_value").gameObject.GetComponent<Slider>();
             Text state = GameObject.Find("zhandoudanwei" + n).transform.Find("state").gameObject.GetComponent<Text>();

@@ -37,7 +37,9 @@ public class Jobs : Scene
     [Fact]
     public void PartyLoading()
     {
+        T("zhandoudanwei6/heal").text = "40";
         Play("click zhandoujiemian zhandoudanyuan_loading");
+        Assert.Equal("", T("zhandoudanwei6/heal").text);
         Assert.Equal("李逍遥", T("zhandoudanwei1/zhandoudanwei_name").text);
         // 刚体5 raises fields 4 and 5 by 10%.
         Assert.Equal("2400,600,320,120,77,66,52,25", T("zhandoudanwei1/shuxing").text);
@@ -130,7 +132,7 @@ public class Jobs : Scene
     [Fact]
     public void LeavingTheBattle()
     {
-        Play("click zhandoujiemian zhandoudanyuan_loading\nset zhandoudanwei3/caozuo 推拿5 1\nset batting 1\nclick zhandoujiemian Leave_zhandoujiemian");
+        Play("active zhiyexuanze 0\nclick zhandoujiemian zhandoudanyuan_loading\nset zhandoudanwei3/caozuo 推拿5 1\nset batting 1\nclick zhandoujiemian Leave_zhandoujiemian");
         Assert.True(Program.Path("Canvas/zhandoujiemian").activeSelf);
         Assert.False(Program.Path("Canvas/shuxingjiemian").activeSelf);
         Assert.Equal("推拿5 1", Save().zhandou_caozuo[2]);
