@@ -233,7 +233,7 @@ public partial class zhandou : MonoBehaviour
 			// The bonus term is (speed + 50) × 0.001 × max_HP. With speed 10 and max 200 that is
 			// 12. The shown damage is 1.5 × the bracketed total, or 1 when the first comparison is
 			// not positive.
-			damage = int.Parse(ziji_shuxing.text.Split(',')[3]) + ((ziji_sudu + 50) * 0.001)*  int.Parse(getnumber(ziji_zuida_HP.text))- int.Parse(gaoji_enemy_shuxing.text.Split(',')[5]) > 0 ? (int)(1.5 * (int.Parse(ziji_shuxing.text.Split(',')[3]) + ((ziji_sudu + 50) * 0.001)* int.Parse(getnumber(ziji_zuida_HP.text)) - int.Parse(gaoji_enemy_shuxing.text.Split(',')[5]) - int.Parse(gaoji_enemy_shuxing.text.Split(',')[5]))) : 1; //计算伤害
+			damage = int.Parse(ziji_shuxing.text.Split(',')[3]) + ((ziji_sudu + 50) * 0.001)*  int.Parse(getnumber(ziji_zuida_HP.text))- int.Parse(gaoji_enemy_shuxing.text.Split(',')[5]) > 0 ? (int)(1.5 * (int.Parse(ziji_shuxing.text.Split(',')[3]) + ((ziji_sudu + 50) * 0.001)* int.Parse(getnumber(ziji_zuida_HP.text)) - int.Parse(gaoji_enemy_shuxing.text.Split(',')[5]))) : 1; //计算伤害
 			damage = shanghaijieguo(num,damage,ziji_shuxing.text,ziji_wupin.text,n,n1); 
 			damage = damage < 1 ? 1 : damage;//保护
 			enemy_end_damage.text = damage.ToString();

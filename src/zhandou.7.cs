@@ -368,7 +368,7 @@ public partial class zhandou : MonoBehaviour
                 
                 dangqian_HP_temp = GameObject.Find("zhandoudanwei" + co).transform.Find("HP").transform.Find("dangqian_HP").gameObject;
                 dangqian_HP_text_temp = dangqian_HP_temp.GetComponent<Text>();
-                while ((int.Parse(dangqian_HP_text_temp.text)) <= 0)
+                while (co != enemy_num && (int.Parse(dangqian_HP_text_temp.text)) <= 0)
                 {
                     //死亡跳过，进行下一个
                     co = (co + 1) > 10 ? co - 9 : co + 1; ;
@@ -378,8 +378,8 @@ public partial class zhandou : MonoBehaviour
                     dangqian_HP_temp = GameObject.Find("zhandoudanwei" + co).transform.Find("HP").transform.Find("dangqian_HP").gameObject;
                     dangqian_HP_text_temp = dangqian_HP_temp.GetComponent<Text>();
 
-                    // If every other slot is dead, the walk comes back to the start slot and
-                    // stops. Without this check the while loop would never end.
+                    // The walk stops when it comes back to the start slot, dead or alive, so
+                    // the check after the walk ends the outer loop.
                     if (co == enemy_num)
                     {
                         break;
@@ -395,7 +395,7 @@ public partial class zhandou : MonoBehaviour
                 
                 dangqian_HP_temp = GameObject.Find("zhandoudanwei" + co).transform.Find("HP").transform.Find("dangqian_HP").gameObject;
                 dangqian_HP_text_temp = dangqian_HP_temp.GetComponent<Text>();
-                while ((int.Parse(dangqian_HP_text_temp.text)) <= 0)
+                while (co != enemy_num && (int.Parse(dangqian_HP_text_temp.text)) <= 0)
                 {
                     //死亡跳过，进行下一个
                     co = (co + 1) > 20 ? co - 9 : co + 1;
@@ -532,7 +532,7 @@ public partial class zhandou : MonoBehaviour
 
                 dangqian_HP_temp = GameObject.Find("zhandoudanwei" + co).transform.Find("HP").transform.Find("dangqian_HP").gameObject;
                 dangqian_HP_text_temp = dangqian_HP_temp.GetComponent<Text>();
-                while ((int.Parse(dangqian_HP_text_temp.text)) <= 0)
+                while (co != enemy_num && (int.Parse(dangqian_HP_text_temp.text)) <= 0)
                 {
                     //死亡跳过，进行下一个
                     co = (co + 1) > 10 ? co - 9 : co + 1; ;
@@ -558,7 +558,7 @@ public partial class zhandou : MonoBehaviour
 
                 dangqian_HP_temp = GameObject.Find("zhandoudanwei" + co).transform.Find("HP").transform.Find("dangqian_HP").gameObject;
                 dangqian_HP_text_temp = dangqian_HP_temp.GetComponent<Text>();
-                while ((int.Parse(dangqian_HP_text_temp.text)) <= 0)
+                while (co != enemy_num && (int.Parse(dangqian_HP_text_temp.text)) <= 0)
                 {
                     //死亡跳过，进行下一个
                     co = (co + 1) > 20 ? co - 9 : co + 1;

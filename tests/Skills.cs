@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -88,6 +89,34 @@ public class Skills : Scene
         Assert.Equal(15, Cast(4, "碎心决5 11", "zhandoudanwei4/MP/dangqian_MP"));
         Rolled(1.5 * (280 + 25 - fafang), "zhandoudanwei11/damage");
         Assert.Equal("碎心决", T("zhandoudanwei4/shifabeijing/shifa").text);
+    }
+
+    // 血祭 on a target with magic defence 200: (280 + (5 + 50) × 0.001 × 1900 − 200) × 1.5.
+    [Fact]
+    public void BloodSacrificeTakesDefenceOnce()
+    {
+        T("zhandoudanwei11/shuxing").text = "875,584,100,0,8,200,37,20";
+        T("zhandoudanwei4/jineng").text += ",血祭5";
+        Assert.Equal(190, Cast(4, "血祭5 11", "zhandoudanwei4/HP/dangqian_HP"));
+        Rolled(1.5 * (280 + 0.055 * 1900 - 200), "zhandoudanwei11/damage");
+    }
+
+    // 固甲 and 鼓舞 aimed at a fallen ally walk on from it, and end when every living ally has the tag.
+    [Fact]
+    public void ArmorAndInspireOnAFallenAlly()
+    {
+        Hp(3, 0);
+        foreach (int i in new[] { 1, 2, 4, 5, 6, 7, 8 }) T("zhandoudanwei" + i + "/state").text = " 固甲9 鼓舞9";
+        T("zhandoudanwei8/state").text = "";
+        Assert.True(Task.Run(() =>
+        {
+            Cast(4, "固甲5 3", "zhandoudanwei4/MP/dangqian_MP");
+            Assert.StartsWith(" 固甲", T("zhandoudanwei8/state").text);
+            T("zhandoudanwei8/state").text = " 固甲9 鼓舞9";
+            Cast(4, "固甲5 3", "zhandoudanwei4/MP/dangqian_MP");
+            Cast(7, "鼓舞5 3", "zhandoudanwei7/MP/dangqian_MP");
+        }).Wait(10000));
+        foreach (int i in new[] { 1, 2, 4, 5, 6, 7, 8 }) Assert.Equal(" 固甲9 鼓舞9", T("zhandoudanwei" + i + "/state").text);
     }
 
     [Fact]
