@@ -49,9 +49,9 @@ public partial class zhandou : MonoBehaviour
             // 2 the counter jumps by two.
             for (int i = 1; i <= 10; i = i == 2 ? i + 2 : i + 1)
             {
-                // Random.value may return 1.0, which makes the index 4 and matches no case, so
-                // that slot adds no monster.
-                switch ((int)(UnityEngine.Random.value * 4))
+                // Random.value may return 1.0; scaling by 3.9999 keeps the index at 3, so every
+                // slot adds a monster and the text never ends with a newline.
+                switch ((int)(UnityEngine.Random.value * 3.9999))
                 {
                     case 0:
                         // The tenth entry gets no trailing newline, so splitting on '\n' yields no
