@@ -103,19 +103,21 @@ public class Skills : Scene
 
     // 固甲 and 鼓舞 aimed at a fallen ally walk on from it, and end when every living ally has the tag.
     [Fact]
-    public void ArmorAndInspireOnAFallenAlly()
+    public async Task ArmorAndInspireOnAFallenAlly()
     {
         Hp(3, 0);
         foreach (int i in new[] { 1, 2, 4, 5, 6, 7, 8 }) T("zhandoudanwei" + i + "/state").text = " 固甲9 鼓舞9";
         T("zhandoudanwei8/state").text = "";
-        Assert.True(Task.Run(() =>
+        Task cast = Task.Run(() =>
         {
             Cast(4, "固甲5 3", "zhandoudanwei4/MP/dangqian_MP");
             Assert.StartsWith(" 固甲", T("zhandoudanwei8/state").text);
             T("zhandoudanwei8/state").text = " 固甲9 鼓舞9";
             Cast(4, "固甲5 3", "zhandoudanwei4/MP/dangqian_MP");
             Cast(7, "鼓舞5 3", "zhandoudanwei7/MP/dangqian_MP");
-        }).Wait(10000));
+        });
+        Assert.Same(cast, await Task.WhenAny(cast, Task.Delay(10000)));
+        await cast;
         foreach (int i in new[] { 1, 2, 4, 5, 6, 7, 8 }) Assert.Equal(" 固甲9 鼓舞9", T("zhandoudanwei" + i + "/state").text);
     }
 
