@@ -270,7 +270,7 @@ public partial class zhandou : MonoBehaviour
 			}
 			// The chance of an extra action is (5 + level) / 25. For example, level 5 gives 10/25
 			// = 40%, and level 20 or higher always succeeds.
-			if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + (float)comboLevel)
+			if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + comboLevel)
 			{
 				return 1;
 			}
@@ -309,7 +309,7 @@ public partial class zhandou : MonoBehaviour
 				}
 				// Spell combo is half as likely as a melee combo: (5 + level) / 50. For example,
 				// level 5 gives 10/50 = 20%.
-				if (spellComboLevel > 0 && UnityEngine.Random.value * 50f < 5f + (float)spellComboLevel)
+				if (spellComboLevel > 0 && UnityEngine.Random.value * 50f < 5f + spellComboLevel)
 				{
 					return 1;
 				}
@@ -326,7 +326,7 @@ public partial class zhandou : MonoBehaviour
 						comboLevel = int.Parse(getnumber(skillsText.text.Split(',')[i]));
 					}
 				}
-				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + (float)comboLevel)
+				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + comboLevel)
 				{
 					return 1;
 				}
@@ -362,7 +362,7 @@ public partial class zhandou : MonoBehaviour
 						spellComboLevel = int.Parse(getnumber(skillsText.text.Split(',')[i]));
 					}
 				}
-				if (spellComboLevel > 0 && UnityEngine.Random.value * 50f < 5f + (float)spellComboLevel)
+				if (spellComboLevel > 0 && UnityEngine.Random.value * 50f < 5f + spellComboLevel)
 				{
 					return 1;
 				}
@@ -379,7 +379,7 @@ public partial class zhandou : MonoBehaviour
 						comboLevel = int.Parse(getnumber(skillsText.text.Split(',')[i]));
 					}
 				}
-				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + (float)comboLevel)
+				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + comboLevel)
 				{
 					return 1;
 				}
@@ -415,7 +415,7 @@ public partial class zhandou : MonoBehaviour
 						spellComboLevel = int.Parse(getnumber(skillsText.text.Split(',')[i]));
 					}
 				}
-				if (spellComboLevel > 0 && UnityEngine.Random.value * 50f < 5f + (float)spellComboLevel)
+				if (spellComboLevel > 0 && UnityEngine.Random.value * 50f < 5f + spellComboLevel)
 				{
 					return 1;
 				}
@@ -432,7 +432,7 @@ public partial class zhandou : MonoBehaviour
 						comboLevel = int.Parse(getnumber(skillsText.text.Split(',')[i]));
 					}
 				}
-				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + (float)comboLevel)
+				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + comboLevel)
 				{
 					return 1;
 				}
@@ -475,7 +475,7 @@ public partial class zhandou : MonoBehaviour
 						comboLevel = int.Parse(getnumber(skillsText.text.Split(',')[i]));
 					}
 				}
-				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + (float)comboLevel)
+				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + comboLevel)
 				{
 					return 1;
 				}
@@ -516,7 +516,7 @@ public partial class zhandou : MonoBehaviour
 						comboLevel = int.Parse(getnumber(skillsText.text.Split(',')[i]));
 					}
 				}
-				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + (float)comboLevel)
+				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + comboLevel)
 				{
 					return 1;
 				}
@@ -544,7 +544,7 @@ public partial class zhandou : MonoBehaviour
 			// The cost scales with the skill's own level, taken from the action entry, not with
 			// the unit level. For example, skill level 4 with mpFactor 0.8 needs 5 * 0.8 * 4 = 16
 			// MP.
-			if (int.Parse(selfMp.text) >= 5f * mpFactor * (float)int.Parse(getnumber(actionText.text.Split()[0])))
+			if (int.Parse(selfMp.text) >= 5f * mpFactor * int.Parse(getnumber(actionText.text.Split()[0])))
 			{
 				leitingwanjun(mpFactor, level, n, y);
 			}
@@ -560,7 +560,7 @@ public partial class zhandou : MonoBehaviour
 						comboLevel = int.Parse(getnumber(skillsText.text.Split(',')[i]));
 					}
 				}
-				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + (float)comboLevel)
+				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + comboLevel)
 				{
 					return 1;
 				}
@@ -587,7 +587,7 @@ public partial class zhandou : MonoBehaviour
 			}
 			// Unlike the other MP checks this one is strict (>). At exactly 2 * mpFactor * level
 			// MP, the unit falls back to a basic attack.
-			if (int.Parse(selfMp.text) > 2f * mpFactor * (float)int.Parse(getnumber(actionText.text.Split()[0])))
+			if (int.Parse(selfMp.text) > 2f * mpFactor * int.Parse(getnumber(actionText.text.Split()[0])))
 			{
 				shennu(mpFactor, level, n, y);
 			}
@@ -603,7 +603,7 @@ public partial class zhandou : MonoBehaviour
 						comboLevel = int.Parse(getnumber(skillsText.text.Split(',')[i]));
 					}
 				}
-				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + (float)comboLevel)
+				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + comboLevel)
 				{
 					return 1;
 				}
@@ -647,7 +647,7 @@ public partial class zhandou : MonoBehaviour
 						comboLevel = int.Parse(getnumber(skillsText.text.Split(',')[i]));
 					}
 				}
-				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + (float)comboLevel)
+				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + comboLevel)
 				{
 					return 1;
 				}
@@ -659,14 +659,14 @@ public partial class zhandou : MonoBehaviour
 			shifa.text = "天神护体";
 			// A self-buff needs no target correction when it succeeds. It is refused while the
 			// state text already contains 天神护体, so it never stacks.
-			if (int.Parse(selfMp.text) >= mpFactor * (float)int.Parse(getnumber(actionText.text.Split()[0])) && !stateText.text.Contains("天神护体"))
+			if (int.Parse(selfMp.text) >= mpFactor * int.Parse(getnumber(actionText.text.Split()[0])) && !stateText.text.Contains("天神护体"))
 			{
 				// The MP cost is the skill level times mpFactor, truncated. For example, level 7
 				// with mpFactor 0.8 costs (int)5.6 = 5 MP.
-				number = int.Parse(selfMp.text) - (int)((float)int.Parse(getnumber(actionText.text.Split()[0])) * mpFactor);
+				number = int.Parse(selfMp.text) - (int)(int.Parse(getnumber(actionText.text.Split()[0])) * mpFactor);
 				selfMp.text = number.ToString();
 				// The slider is a 0-100 percentage of max MP. For example, 30 out of 120 gives 25.
-				selfMpSlider.value = (int)((float)int.Parse(selfMp.text) / float.Parse(getnumber(selfMaxMp.text)) * 100f);
+				selfMpSlider.value = (int)(int.Parse(selfMp.text) / float.Parse(getnumber(selfMaxMp.text)) * 100f);
 				stateText.text += " 天神护体1";
 				string[] stats = selfStats.text.Split(',');
 				// Stat field 3 grows by twice the skill level. The stat text must have at least 8
@@ -702,7 +702,7 @@ public partial class zhandou : MonoBehaviour
 						comboLevel = int.Parse(getnumber(skillsText.text.Split(',')[i]));
 					}
 				}
-				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + (float)comboLevel)
+				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + comboLevel)
 				{
 					return 1;
 				}
@@ -727,7 +727,7 @@ public partial class zhandou : MonoBehaviour
 						.gameObject.GetComponent<Text>();
 				}
 			}
-			if (int.Parse(selfHp.text) > 5f * hpFactor * (float)int.Parse(getnumber(actionText.text.Split()[0])))
+			if (int.Parse(selfHp.text) > 5f * hpFactor * int.Parse(getnumber(actionText.text.Split()[0])))
 			{
 				pojun(hpFactor, level, n, y);
 			}
@@ -743,7 +743,7 @@ public partial class zhandou : MonoBehaviour
 						comboLevel = int.Parse(getnumber(skillsText.text.Split(',')[i]));
 					}
 				}
-				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + (float)comboLevel)
+				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + comboLevel)
 				{
 					return 1;
 				}
@@ -768,7 +768,7 @@ public partial class zhandou : MonoBehaviour
 						.gameObject.GetComponent<Text>();
 				}
 			}
-			if (int.Parse(selfMp.text) >= mpFactor * (float)int.Parse(getnumber(actionText.text.Split()[0])))
+			if (int.Parse(selfMp.text) >= mpFactor * int.Parse(getnumber(actionText.text.Split()[0])))
 			{
 				lianpo(mpFactor, level, n, y);
 			}
@@ -784,7 +784,7 @@ public partial class zhandou : MonoBehaviour
 						comboLevel = int.Parse(getnumber(skillsText.text.Split(',')[i]));
 					}
 				}
-				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + (float)comboLevel)
+				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + comboLevel)
 				{
 					return 1;
 				}
@@ -809,7 +809,7 @@ public partial class zhandou : MonoBehaviour
 						.gameObject.GetComponent<Text>();
 				}
 			}
-			if (int.Parse(selfMp.text) >= mpFactor * (float)int.Parse(getnumber(actionText.text.Split()[0])))
+			if (int.Parse(selfMp.text) >= mpFactor * int.Parse(getnumber(actionText.text.Split()[0])))
 			{
 				beici(mpFactor, level, n, y);
 			}
@@ -825,7 +825,7 @@ public partial class zhandou : MonoBehaviour
 						comboLevel = int.Parse(getnumber(skillsText.text.Split(',')[i]));
 					}
 				}
-				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + (float)comboLevel)
+				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + comboLevel)
 				{
 					return 1;
 				}
@@ -835,11 +835,11 @@ public partial class zhandou : MonoBehaviour
 		case "战神护体":
 		{
 			shifa.text = "战神护体";
-			if (int.Parse(selfMp.text) >= mpFactor * (float)int.Parse(getnumber(actionText.text.Split()[0])) && !stateText.text.Contains("战神护体"))
+			if (int.Parse(selfMp.text) >= mpFactor * int.Parse(getnumber(actionText.text.Split()[0])) && !stateText.text.Contains("战神护体"))
 			{
-				number = int.Parse(selfMp.text) - (int)((float)int.Parse(getnumber(actionText.text.Split()[0])) * mpFactor);
+				number = int.Parse(selfMp.text) - (int)(int.Parse(getnumber(actionText.text.Split()[0])) * mpFactor);
 				selfMp.text = number.ToString();
-				selfMpSlider.value = (int)((float)int.Parse(selfMp.text) / float.Parse(getnumber(selfMaxMp.text)) * 100f);
+				selfMpSlider.value = (int)(int.Parse(selfMp.text) / float.Parse(getnumber(selfMaxMp.text)) * 100f);
 				stateText.text += " 战神护体1";
 				string[] stats = selfStats.text.Split(',');
 				// Same as 天神护体, but this raises stat field 4.
@@ -871,7 +871,7 @@ public partial class zhandou : MonoBehaviour
 						comboLevel = int.Parse(getnumber(skillsText.text.Split(',')[i]));
 					}
 				}
-				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + (float)comboLevel)
+				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + comboLevel)
 				{
 					return 1;
 				}
@@ -898,7 +898,7 @@ public partial class zhandou : MonoBehaviour
 			}
 			// 夺气 is followed by a basic attack whether or not it succeeded. Low MP only changes
 			// the displayed name, so the attack and its 连击 roll always happen.
-			if (int.Parse(selfMp.text) >= mpFactor * (float)int.Parse(getnumber(actionText.text.Split()[0])))
+			if (int.Parse(selfMp.text) >= mpFactor * int.Parse(getnumber(actionText.text.Split()[0])))
 			{
 				duoqi(mpFactor, level, n, y);
 			}
@@ -915,7 +915,7 @@ public partial class zhandou : MonoBehaviour
 					comboLevel = int.Parse(getnumber(skillsText.text.Split(',')[i]));
 				}
 			}
-			if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + (float)comboLevel)
+			if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + comboLevel)
 			{
 				return 1;
 			}
@@ -950,7 +950,7 @@ public partial class zhandou : MonoBehaviour
 						.gameObject.GetComponent<Text>();
 				}
 			}
-			if (int.Parse(selfMp.text) >= 2f * mpFactor * (float)int.Parse(getnumber(actionText.text.Split()[0])))
+			if (int.Parse(selfMp.text) >= 2f * mpFactor * int.Parse(getnumber(actionText.text.Split()[0])))
 			{
 				chunfenghuayu(mpFactor, level, n, y);
 			}
@@ -966,7 +966,7 @@ public partial class zhandou : MonoBehaviour
 						comboLevel = int.Parse(getnumber(skillsText.text.Split(',')[i]));
 					}
 				}
-				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + (float)comboLevel)
+				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + comboLevel)
 				{
 					return 1;
 				}
@@ -1000,7 +1000,7 @@ public partial class zhandou : MonoBehaviour
 						.gameObject.GetComponent<Text>();
 				}
 			}
-			if (int.Parse(selfMp.text) >= 2f * mpFactor * (float)int.Parse(getnumber(actionText.text.Split()[0])))
+			if (int.Parse(selfMp.text) >= 2f * mpFactor * int.Parse(getnumber(actionText.text.Split()[0])))
 			{
 				tuina(mpFactor, level, n, y);
 			}
@@ -1016,7 +1016,7 @@ public partial class zhandou : MonoBehaviour
 						comboLevel = int.Parse(getnumber(skillsText.text.Split(',')[i]));
 					}
 				}
-				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + (float)comboLevel)
+				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + comboLevel)
 				{
 					return 1;
 				}
@@ -1072,7 +1072,7 @@ public partial class zhandou : MonoBehaviour
 						.gameObject.GetComponent<Text>();
 				}
 			}
-			if (int.Parse(selfMp.text) >= 3f * mpFactor * (float)int.Parse(getnumber(actionText.text.Split()[0])))
+			if (int.Parse(selfMp.text) >= 3f * mpFactor * int.Parse(getnumber(actionText.text.Split()[0])))
 			{
 				suixinjue(mpFactor, level, n, y);
 			}
@@ -1088,7 +1088,7 @@ public partial class zhandou : MonoBehaviour
 						comboLevel = int.Parse(getnumber(skillsText.text.Split(',')[i]));
 					}
 				}
-				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + (float)comboLevel)
+				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + comboLevel)
 				{
 					return 1;
 				}
@@ -1122,7 +1122,7 @@ public partial class zhandou : MonoBehaviour
 						.gameObject.GetComponent<Text>();
 				}
 			}
-			if (int.Parse(selfMp.text) >= 2f * mpFactor * (float)int.Parse(getnumber(actionText.text.Split()[0])))
+			if (int.Parse(selfMp.text) >= 2f * mpFactor * int.Parse(getnumber(actionText.text.Split()[0])))
 			{
 				jinshenjue(mpFactor, level, n, y);
 			}
@@ -1138,7 +1138,7 @@ public partial class zhandou : MonoBehaviour
 						comboLevel = int.Parse(getnumber(skillsText.text.Split(',')[i]));
 					}
 				}
-				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + (float)comboLevel)
+				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + comboLevel)
 				{
 					return 1;
 				}
@@ -1172,7 +1172,7 @@ public partial class zhandou : MonoBehaviour
 						.gameObject.GetComponent<Text>();
 				}
 			}
-			if (int.Parse(selfMp.text) >= 2f * mpFactor * (float)int.Parse(getnumber(actionText.text.Split()[0])))
+			if (int.Parse(selfMp.text) >= 2f * mpFactor * int.Parse(getnumber(actionText.text.Split()[0])))
 			{
 				dingxinjue(mpFactor, level, n, y);
 			}
@@ -1188,7 +1188,7 @@ public partial class zhandou : MonoBehaviour
 						comboLevel = int.Parse(getnumber(skillsText.text.Split(',')[i]));
 					}
 				}
-				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + (float)comboLevel)
+				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + comboLevel)
 				{
 					return 1;
 				}
@@ -1223,7 +1223,7 @@ public partial class zhandou : MonoBehaviour
 				}
 			}
 			// 清晰术 is gated on HP, not MP: HP must be at least 3 * hpFactor * skill level.
-			if (int.Parse(selfHp.text) >= 3f * hpFactor * (float)int.Parse(getnumber(actionText.text.Split()[0])))
+			if (int.Parse(selfHp.text) >= 3f * hpFactor * int.Parse(getnumber(actionText.text.Split()[0])))
 			{
 				qingxishu(hpFactor, level, n, y);
 			}
@@ -1239,7 +1239,7 @@ public partial class zhandou : MonoBehaviour
 						comboLevel = int.Parse(getnumber(skillsText.text.Split(',')[i]));
 					}
 				}
-				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + (float)comboLevel)
+				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + comboLevel)
 				{
 					return 1;
 				}
@@ -1282,7 +1282,7 @@ public partial class zhandou : MonoBehaviour
 						comboLevel = int.Parse(getnumber(skillsText.text.Split(',')[i]));
 					}
 				}
-				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + (float)comboLevel)
+				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + comboLevel)
 				{
 					return 1;
 				}
@@ -1333,7 +1333,7 @@ public partial class zhandou : MonoBehaviour
 						comboLevel = int.Parse(getnumber(skillsText.text.Split(',')[i]));
 					}
 				}
-				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + (float)comboLevel)
+				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + comboLevel)
 				{
 					return 1;
 				}
@@ -1403,7 +1403,7 @@ public partial class zhandou : MonoBehaviour
 						comboLevel = int.Parse(getnumber(skillsText.text.Split(',')[i]));
 					}
 				}
-				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + (float)comboLevel)
+				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + comboLevel)
 				{
 					return 1;
 				}
@@ -1454,7 +1454,7 @@ public partial class zhandou : MonoBehaviour
 						comboLevel = int.Parse(getnumber(skillsText.text.Split(',')[i]));
 					}
 				}
-				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + (float)comboLevel)
+				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + comboLevel)
 				{
 					return 1;
 				}
@@ -1505,7 +1505,7 @@ public partial class zhandou : MonoBehaviour
 						comboLevel = int.Parse(getnumber(skillsText.text.Split(',')[i]));
 					}
 				}
-				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + (float)comboLevel)
+				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + comboLevel)
 				{
 					return 1;
 				}
@@ -1556,7 +1556,7 @@ public partial class zhandou : MonoBehaviour
 						comboLevel = int.Parse(getnumber(skillsText.text.Split(',')[i]));
 					}
 				}
-				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + (float)comboLevel)
+				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + comboLevel)
 				{
 					return 1;
 				}
@@ -1599,7 +1599,7 @@ public partial class zhandou : MonoBehaviour
 						comboLevel = int.Parse(getnumber(skillsText.text.Split(',')[i]));
 					}
 				}
-				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + (float)comboLevel)
+				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + comboLevel)
 				{
 					return 1;
 				}
@@ -1641,7 +1641,7 @@ public partial class zhandou : MonoBehaviour
 						comboLevel = int.Parse(getnumber(skillsText.text.Split(',')[i]));
 					}
 				}
-				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + (float)comboLevel)
+				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + comboLevel)
 				{
 					return 1;
 				}
@@ -1681,7 +1681,7 @@ public partial class zhandou : MonoBehaviour
 						comboLevel = int.Parse(getnumber(skillsText.text.Split(',')[i]));
 					}
 				}
-				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + (float)comboLevel)
+				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + comboLevel)
 				{
 					return 1;
 				}
@@ -1720,7 +1720,7 @@ public partial class zhandou : MonoBehaviour
 						comboLevel = int.Parse(getnumber(skillsText.text.Split(',')[i]));
 					}
 				}
-				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + (float)comboLevel)
+				if (comboLevel > 0 && UnityEngine.Random.value * 25f < 5f + comboLevel)
 				{
 					return 1;
 				}
