@@ -7,25 +7,25 @@ public partial class zhandou : MonoBehaviour
 {
 
     //罗汉-----------根据件数，给本方单位提升结果
-    private void ApplyLuohanBuff(float consume_LG, int ziji_level, int n ,int enemy_num)
+    private void luohan(float consume_LG, int ziji_level, int n ,int enemy_num)
     {
         
 
         // Unit slots are named "zhandoudanwei1" to "zhandoudanwei20". Slots 1 to 10 are one side
         // and 11 to 20 are the other, so the caster's slot n decides which half gets the buff.
-        GameObject dangqian_pet = GameObject.Find("zhandoudanwei" + n);
+        GameObject dangqian_danwei = GameObject.Find("zhandoudanwei" + n);
 
-        Text shuxing = dangqian_pet.transform.Find("shuxing").gameObject.GetComponent<Text>();
-        Text jineng = dangqian_pet.transform.Find("jineng").gameObject.GetComponent<Text>();
-        GameObject dangqian_MP = dangqian_pet.transform.Find("MP").transform.Find("dangqian_MP").gameObject;
+        Text shuxing = dangqian_danwei.transform.Find("shuxing").gameObject.GetComponent<Text>();
+        Text jineng = dangqian_danwei.transform.Find("jineng").gameObject.GetComponent<Text>();
+        GameObject dangqian_MP = dangqian_danwei.transform.Find("MP").transform.Find("dangqian_MP").gameObject;
         Text dangqian_MP_text = dangqian_MP.GetComponent<Text>();
-        GameObject max_MP = dangqian_pet.transform.Find("MP").transform.Find("max_MP").gameObject;
+        GameObject max_MP = dangqian_danwei.transform.Find("MP").transform.Find("max_MP").gameObject;
         Text max_MP_text = max_MP.GetComponent<Text>();
 
-        Slider mana_value = dangqian_pet.transform.Find("MP").transform.Find("mana_value").gameObject.GetComponent<Slider>();
-        Text pet_number = dangqian_pet.transform.Find("pet_number").gameObject.GetComponent<Text>();
-        Text zhandoudanwei_name = dangqian_pet.transform.Find("zhandoudanwei_name").gameObject.GetComponent<Text>();
-        Text caozuo = dangqian_pet.transform.Find("caozuo").gameObject.GetComponent<Text>();
+        Slider mana_value = dangqian_danwei.transform.Find("MP").transform.Find("mana_value").gameObject.GetComponent<Slider>();
+        Text pet_number = dangqian_danwei.transform.Find("pet_number").gameObject.GetComponent<Text>();
+        Text zhandoudanwei_name = dangqian_danwei.transform.Find("zhandoudanwei_name").gameObject.GetComponent<Text>();
+        Text caozuo = dangqian_danwei.transform.Find("caozuo").gameObject.GetComponent<Text>();
 
         GameObject dangqian_enemy = GameObject.Find("zhandoudanwei" + enemy_num);
         GameObject dangqian_HP = dangqian_enemy.transform.Find("HP").transform.Find("dangqian_HP").gameObject;
@@ -47,15 +47,15 @@ public partial class zhandou : MonoBehaviour
             //给本方单位生效，如果已经存在同名buff，则结果只替换，不叠加
             for (int i = 1; i <= 10; i++)
             {
-                GameObject pet_temp = GameObject.Find("zhandoudanwei" + i);
+                GameObject danwei_temp = GameObject.Find("zhandoudanwei" + i);
                 
-                Text zhenxing_temp = pet_temp.transform.Find("state").gameObject.GetComponent<Text>();
-                Text zhandoudanwei_name_temp = pet_temp.transform.Find("zhandoudanwei_name").gameObject.GetComponent<Text>();
+                Text state_temp = danwei_temp.transform.Find("state").gameObject.GetComponent<Text>();
+                Text zhandoudanwei_name_temp = danwei_temp.transform.Find("zhandoudanwei_name").gameObject.GetComponent<Text>();
 
                 
 
 
-                GameObject dangqian_HP_temp = pet_temp.transform.Find("HP").transform.Find("dangqian_HP").gameObject;
+                GameObject dangqian_HP_temp = danwei_temp.transform.Find("HP").transform.Find("dangqian_HP").gameObject;
                 Text dangqian_HP_text_temp = dangqian_HP_temp.GetComponent<Text>();
 
                 //存活单位才进入
@@ -64,13 +64,13 @@ public partial class zhandou : MonoBehaviour
 
 
                     //如果已经拥有buffer 进入替换
-                    if (zhenxing_temp.text.Contains("罗汉"))
+                    if (state_temp.text.Contains("罗汉"))
                     {
                         // Recasting refreshes the remaining count to 3 rather than stacking a
                         // second tag, e.g. "罗汉1 明王2" becomes "罗汉3 明王2". A tag that already reads
                         // 罗汉3 is left as it is.
-                        zhenxing_temp.text = zhenxing_temp.text.Replace("罗汉2", "罗汉" + 3);
-                        zhenxing_temp.text = zhenxing_temp.text.Replace("罗汉1", "罗汉" + 3);
+                        state_temp.text = state_temp.text.Replace("罗汉2", "罗汉" + 3);
+                        state_temp.text = state_temp.text.Replace("罗汉1", "罗汉" + 3);
                        
                         
                     }
@@ -81,7 +81,7 @@ public partial class zhandou : MonoBehaviour
                         // Tags in the status text are separated by single spaces. The first tag
                         // gets no leading space, so the Contains and Replace checks above keep
                         // matching whole tags.
-                        zhenxing_temp.text = zhenxing_temp.text = zhenxing_temp.text + (zhenxing_temp.text == "" ? "罗汉" + 3 : " 罗汉" + 3);
+                        state_temp.text = state_temp.text + (state_temp.text == "" ? "罗汉" + 3 : " 罗汉" + 3);
                         
                     }
 
@@ -94,17 +94,17 @@ public partial class zhandou : MonoBehaviour
             //给本方单位生效，如果已经存在同名buff，则结果只替换，不叠加
             for (int i = 11; i <= 20; i++)
             {
-                GameObject pet_temp = GameObject.Find("zhandoudanwei" + i);
+                GameObject danwei_temp = GameObject.Find("zhandoudanwei" + i);
 
-                Text zhenxing_temp = pet_temp.transform.Find("state").gameObject.GetComponent<Text>();
-                Text zhandoudanwei_name_temp = pet_temp.transform.Find("zhandoudanwei_name").gameObject.GetComponent<Text>();
+                Text state_temp = danwei_temp.transform.Find("state").gameObject.GetComponent<Text>();
+                Text zhandoudanwei_name_temp = danwei_temp.transform.Find("zhandoudanwei_name").gameObject.GetComponent<Text>();
 
  
 
 
 
 
-                GameObject dangqian_HP_temp = pet_temp.transform.Find("HP").transform.Find("dangqian_HP").gameObject;
+                GameObject dangqian_HP_temp = danwei_temp.transform.Find("HP").transform.Find("dangqian_HP").gameObject;
                 Text dangqian_HP_text_temp = dangqian_HP_temp.GetComponent<Text>();
 
                 //存活单位才进入
@@ -114,17 +114,17 @@ public partial class zhandou : MonoBehaviour
 
 
                     //如果已经拥有buffer 进入替换
-                    if (zhenxing_temp.text.Contains("罗汉"))
+                    if (state_temp.text.Contains("罗汉"))
                     {
-                        zhenxing_temp.text = zhenxing_temp.text.Replace("罗汉2", "罗汉" + 3);
-                        zhenxing_temp.text = zhenxing_temp.text.Replace("罗汉1", "罗汉" + 3);
+                        state_temp.text = state_temp.text.Replace("罗汉2", "罗汉" + 3);
+                        state_temp.text = state_temp.text.Replace("罗汉1", "罗汉" + 3);
                         
                     }
 
                     //加入buffer
                     else
                     {
-                        zhenxing_temp.text = zhenxing_temp.text = zhenxing_temp.text + (zhenxing_temp.text == "" ? "罗汉" + 3 : " 罗汉" + 3);
+                        state_temp.text = state_temp.text + (state_temp.text == "" ? "罗汉" + 3 : " 罗汉" + 3);
                         
                     }
 
@@ -140,19 +140,19 @@ public partial class zhandou : MonoBehaviour
     private void mingwang(float consume_LG, int ziji_level, int n, int enemy_num)
     {
         
-        GameObject dangqian_pet = GameObject.Find("zhandoudanwei" + n);
+        GameObject dangqian_danwei = GameObject.Find("zhandoudanwei" + n);
 
-        Text shuxing = dangqian_pet.transform.Find("shuxing").gameObject.GetComponent<Text>();
-        Text jineng = dangqian_pet.transform.Find("jineng").gameObject.GetComponent<Text>();
-        GameObject dangqian_MP = dangqian_pet.transform.Find("MP").transform.Find("dangqian_MP").gameObject;
+        Text shuxing = dangqian_danwei.transform.Find("shuxing").gameObject.GetComponent<Text>();
+        Text jineng = dangqian_danwei.transform.Find("jineng").gameObject.GetComponent<Text>();
+        GameObject dangqian_MP = dangqian_danwei.transform.Find("MP").transform.Find("dangqian_MP").gameObject;
         Text dangqian_MP_text = dangqian_MP.GetComponent<Text>();
-        GameObject max_MP = dangqian_pet.transform.Find("MP").transform.Find("max_MP").gameObject;
+        GameObject max_MP = dangqian_danwei.transform.Find("MP").transform.Find("max_MP").gameObject;
         Text max_MP_text = max_MP.GetComponent<Text>();
 
-        Slider mana_value = dangqian_pet.transform.Find("MP").transform.Find("mana_value").gameObject.GetComponent<Slider>();
-        Text pet_number = dangqian_pet.transform.Find("pet_number").gameObject.GetComponent<Text>();
-        Text zhandoudanwei_name = dangqian_pet.transform.Find("zhandoudanwei_name").gameObject.GetComponent<Text>();
-        Text caozuo = dangqian_pet.transform.Find("caozuo").gameObject.GetComponent<Text>();
+        Slider mana_value = dangqian_danwei.transform.Find("MP").transform.Find("mana_value").gameObject.GetComponent<Slider>();
+        Text pet_number = dangqian_danwei.transform.Find("pet_number").gameObject.GetComponent<Text>();
+        Text zhandoudanwei_name = dangqian_danwei.transform.Find("zhandoudanwei_name").gameObject.GetComponent<Text>();
+        Text caozuo = dangqian_danwei.transform.Find("caozuo").gameObject.GetComponent<Text>();
 
         GameObject dangqian_enemy = GameObject.Find("zhandoudanwei" + enemy_num);
         GameObject dangqian_HP = dangqian_enemy.transform.Find("HP").transform.Find("dangqian_HP").gameObject;
@@ -171,17 +171,17 @@ public partial class zhandou : MonoBehaviour
             //给本方单位生效，如果已经存在同名buff，则结果只替换，不叠加
             for (int i = 1; i <= 10; i++)
             {
-                GameObject pet_temp = GameObject.Find("zhandoudanwei" + i);
+                GameObject danwei_temp = GameObject.Find("zhandoudanwei" + i);
 
-                Text zhenxing_temp = pet_temp.transform.Find("state").gameObject.GetComponent<Text>();
-                Text zhandoudanwei_name_temp = pet_temp.transform.Find("zhandoudanwei_name").gameObject.GetComponent<Text>();
+                Text state_temp = danwei_temp.transform.Find("state").gameObject.GetComponent<Text>();
+                Text zhandoudanwei_name_temp = danwei_temp.transform.Find("zhandoudanwei_name").gameObject.GetComponent<Text>();
 
                
 
 
 
 
-                GameObject dangqian_HP_temp = pet_temp.transform.Find("HP").transform.Find("dangqian_HP").gameObject;
+                GameObject dangqian_HP_temp = danwei_temp.transform.Find("HP").transform.Find("dangqian_HP").gameObject;
                 Text dangqian_HP_text_temp = dangqian_HP_temp.GetComponent<Text>();
 
                 //存活单位才进入
@@ -191,12 +191,12 @@ public partial class zhandou : MonoBehaviour
 
 
                     //如果已经拥有buffer 进入替换
-                    if (zhenxing_temp.text.Contains("明王"))
+                    if (state_temp.text.Contains("明王"))
                     {
                         // Both lower counts are raised to 3, so the buff never appears twice on
                         // one unit. Recasting only restores its duration.
-                        zhenxing_temp.text = zhenxing_temp.text.Replace("明王2", "明王" + 3);
-                        zhenxing_temp.text = zhenxing_temp.text.Replace("明王1", "明王" + 3);
+                        state_temp.text = state_temp.text.Replace("明王2", "明王" + 3);
+                        state_temp.text = state_temp.text.Replace("明王1", "明王" + 3);
                         
                     }
 
@@ -205,7 +205,7 @@ public partial class zhandou : MonoBehaviour
                     {
                         // Appended with a space separator unless the status is empty, keeping the
                         // space-separated tag format.
-                        zhenxing_temp.text = zhenxing_temp.text = zhenxing_temp.text + (zhenxing_temp.text == "" ? "明王" + 3 : " 明王" + 3);
+                        state_temp.text = state_temp.text + (state_temp.text == "" ? "明王" + 3 : " 明王" + 3);
                         
                     }
 
@@ -218,15 +218,15 @@ public partial class zhandou : MonoBehaviour
             //给本方单位生效，如果已经存在同名buff，则结果只替换，不叠加
             for (int i = 11; i <= 20; i++)
             {
-                GameObject pet_temp = GameObject.Find("zhandoudanwei" + i);
+                GameObject danwei_temp = GameObject.Find("zhandoudanwei" + i);
 
-                Text zhenxing_temp = pet_temp.transform.Find("state").gameObject.GetComponent<Text>();
-                Text zhandoudanwei_name_temp = pet_temp.transform.Find("zhandoudanwei_name").gameObject.GetComponent<Text>();
+                Text state_temp = danwei_temp.transform.Find("state").gameObject.GetComponent<Text>();
+                Text zhandoudanwei_name_temp = danwei_temp.transform.Find("zhandoudanwei_name").gameObject.GetComponent<Text>();
 
                 
 
 
-                GameObject dangqian_HP_temp = pet_temp.transform.Find("HP").transform.Find("dangqian_HP").gameObject;
+                GameObject dangqian_HP_temp = danwei_temp.transform.Find("HP").transform.Find("dangqian_HP").gameObject;
                 Text dangqian_HP_text_temp = dangqian_HP_temp.GetComponent<Text>();
 
                 //存活单位才进入
@@ -236,17 +236,17 @@ public partial class zhandou : MonoBehaviour
 
 
                     //如果已经拥有buffer 进入替换
-                    if (zhenxing_temp.text.Contains("明王"))
+                    if (state_temp.text.Contains("明王"))
                     {
-                        zhenxing_temp.text = zhenxing_temp.text.Replace("明王2", "明王" + 3);
-                        zhenxing_temp.text = zhenxing_temp.text.Replace("明王1", "明王" + 3);
+                        state_temp.text = state_temp.text.Replace("明王2", "明王" + 3);
+                        state_temp.text = state_temp.text.Replace("明王1", "明王" + 3);
                         
                     }
 
                     //加入buffer
                     else
                     {
-                        zhenxing_temp.text = zhenxing_temp.text = zhenxing_temp.text + (zhenxing_temp.text == "" ? "明王" + 3 : " 明王" + 3);
+                        state_temp.text = state_temp.text + (state_temp.text == "" ? "明王" + 3 : " 明王" + 3);
                         
                     }
 
@@ -259,24 +259,24 @@ public partial class zhandou : MonoBehaviour
 
     }
     //固甲-----------根据技能，给本方单位提升结果
-    private void ApplyArmorSkill(float consume_MP, int ziji_level, int n, int enemy_num)
+    private void gujia(float consume_MP, int ziji_level, int n, int enemy_num)
     {
 
         
 
-        GameObject dangqian_pet = GameObject.Find("zhandoudanwei" + n);
+        GameObject dangqian_danwei = GameObject.Find("zhandoudanwei" + n);
 
-        Text shuxing = dangqian_pet.transform.Find("shuxing").gameObject.GetComponent<Text>();
-        Text jineng = dangqian_pet.transform.Find("jineng").gameObject.GetComponent<Text>();
-        GameObject dangqian_MP = dangqian_pet.transform.Find("MP").transform.Find("dangqian_MP").gameObject;
+        Text shuxing = dangqian_danwei.transform.Find("shuxing").gameObject.GetComponent<Text>();
+        Text jineng = dangqian_danwei.transform.Find("jineng").gameObject.GetComponent<Text>();
+        GameObject dangqian_MP = dangqian_danwei.transform.Find("MP").transform.Find("dangqian_MP").gameObject;
         Text dangqian_MP_text = dangqian_MP.GetComponent<Text>();
-        GameObject max_MP = dangqian_pet.transform.Find("MP").transform.Find("max_MP").gameObject;
+        GameObject max_MP = dangqian_danwei.transform.Find("MP").transform.Find("max_MP").gameObject;
         Text max_MP_text = max_MP.GetComponent<Text>();
 
-        Slider mana_value = dangqian_pet.transform.Find("MP").transform.Find("mana_value").gameObject.GetComponent<Slider>();
-        Text pet_number = dangqian_pet.transform.Find("pet_number").gameObject.GetComponent<Text>();
-        Text zhandoudanwei_name = dangqian_pet.transform.Find("zhandoudanwei_name").gameObject.GetComponent<Text>();
-        Text caozuo = dangqian_pet.transform.Find("caozuo").gameObject.GetComponent<Text>();
+        Slider mana_value = dangqian_danwei.transform.Find("MP").transform.Find("mana_value").gameObject.GetComponent<Slider>();
+        Text pet_number = dangqian_danwei.transform.Find("pet_number").gameObject.GetComponent<Text>();
+        Text zhandoudanwei_name = dangqian_danwei.transform.Find("zhandoudanwei_name").gameObject.GetComponent<Text>();
+        Text caozuo = dangqian_danwei.transform.Find("caozuo").gameObject.GetComponent<Text>();
 
         GameObject dangqian_enemy = GameObject.Find("zhandoudanwei" + enemy_num);
         GameObject dangqian_HP = dangqian_enemy.transform.Find("HP").transform.Find("dangqian_HP").gameObject;
@@ -285,13 +285,11 @@ public partial class zhandou : MonoBehaviour
         Text max_HP_text = max_HP.GetComponent<Text>();
 
 
-        //固甲超级改造
         
-        int bianshu = 3;//彩虹变数
-        // The bonus is the number taken from the first space-separated token of the caster's
+        // The skill level is the number taken from the first space-separated token of the caster's
         // "caozuo" text. If getnumber yields no digits, int.Parse throws and the skill does
         // nothing further.
-        int zhenzhuBonus = int.Parse(getnumber((caozuo.text.Split(' '))[0]));
+        int times = int.Parse(getnumber((caozuo.text.Split(' '))[0]));
 
 
 
@@ -309,15 +307,15 @@ public partial class zhandou : MonoBehaviour
         // co walks through the target's half starting at enemy_num. It stops at the first living
         // unit that does not already carry the tag.
         int co = enemy_num;
-        String enemyname = zhandoudanwei_name.text + "对";
+        String to_enemy = zhandoudanwei_name.text + "对";
 
-        // The loop runs once per unit buffed. The int_j-- on a skipped unit makes it try the next
+        // The loop runs once per unit buffed. The j-- on a skipped unit makes it try the next
         // slot instead, so exactly one unit is tagged unless the walk returns to enemy_num.
-        for (int int_j = 0; int_j < 1; int_j++)
+        for (int j = 0; j < 1; j++)
         {
             GameObject dangqian_enemy_temp = GameObject.Find("zhandoudanwei" + co);
 
-            Text zhenxing_temp = dangqian_enemy_temp.transform.Find("state").gameObject.GetComponent<Text>();
+            Text state_temp = dangqian_enemy_temp.transform.Find("state").gameObject.GetComponent<Text>();
 
             Text zhandoudanwei_name_temp = dangqian_enemy_temp.transform.Find("zhandoudanwei_name").gameObject.GetComponent<Text>();
             
@@ -330,31 +328,31 @@ public partial class zhandou : MonoBehaviour
 
 
             Text shuxing_temp = dangqian_enemy_temp.transform.Find("shuxing").gameObject.GetComponent<Text>();
-            // The raw value passed in is level*(bonus+20)/10 with integer division, e.g. level 5
-            // and bonus 10 give 5*30/10 = 15. It is computed for every visited slot, even one that
+            // The raw value passed in is level*(times+20)/10 with integer division, e.g. level 5
+            // and times 10 give 5*30/10 = 15. It is computed for every visited slot, even one that
             // is then skipped.
-            int cai = shanghaijieguo(bianshu, ziji_level * (zhenzhuBonus + 20) / 10, shuxing.text, jineng.text, n, co);
+            int liang = shanghaijieguo(3, ziji_level * (times + 20) / 10, shuxing.text, jineng.text, n, co);
 
             //防止重复添加buff 且角色是活着的
-            if ((!zhenxing_temp.text.Contains("固甲")) && ((int.Parse(dangqian_HP_text_temp.text)) > 0))
+            if ((!state_temp.text.Contains("固甲")) && ((int.Parse(dangqian_HP_text_temp.text)) > 0))
             {
-                zhenxing_temp.text = zhenxing_temp.text + " 固甲" + cai;
-                enemyname += zhandoudanwei_name_temp.text + " ";
+                state_temp.text = state_temp.text + " 固甲" + liang;
+                to_enemy += zhandoudanwei_name_temp.text + " ";
 
                 //更改对应单位的属性表
-                string[] shuxing_temp_aaa = shuxing_temp.text.Split(',');
+                string[] shuxing_ziduan = shuxing_temp.text.Split(',');
                 // Fields 4 and 5 of the comma-separated attribute string both receive the same
                 // bonus.
-                shuxing_temp_aaa[4] = (int.Parse(shuxing_temp_aaa[4]) + cai).ToString();
-                shuxing_temp_aaa[5] = (int.Parse(shuxing_temp_aaa[5]) + cai).ToString();
+                shuxing_ziduan[4] = (int.Parse(shuxing_ziduan[4]) + liang).ToString();
+                shuxing_ziduan[5] = (int.Parse(shuxing_ziduan[5]) + liang).ToString();
                 // Only the first eight fields are written back, so the attribute string must have
                 // at least eight fields. Any field past the eighth is dropped.
-                shuxing_temp.text = shuxing_temp_aaa[0] + "," + shuxing_temp_aaa[1] + "," + shuxing_temp_aaa[2] + "," + shuxing_temp_aaa[3] + "," + shuxing_temp_aaa[4] + "," + shuxing_temp_aaa[5] + "," + shuxing_temp_aaa[6] + "," + shuxing_temp_aaa[7];
+                shuxing_temp.text = shuxing_ziduan[0] + "," + shuxing_ziduan[1] + "," + shuxing_ziduan[2] + "," + shuxing_ziduan[3] + "," + shuxing_ziduan[4] + "," + shuxing_ziduan[5] + "," + shuxing_ziduan[6] + "," + shuxing_ziduan[7];
 
             }
             else
             {
-                int_j--;
+                j--;
             }
 
 
@@ -371,7 +369,7 @@ public partial class zhandou : MonoBehaviour
                 while (co != enemy_num && (int.Parse(dangqian_HP_text_temp.text)) <= 0)
                 {
                     //死亡跳过，进行下一个
-                    co = (co + 1) > 10 ? co - 9 : co + 1; ;
+                    co = (co + 1) > 10 ? co - 9 : co + 1;
                     
                     
                     
@@ -426,24 +424,24 @@ public partial class zhandou : MonoBehaviour
 
     }
     //鼓舞-----------根据技能，给本方单位提升结果
-    private void ApplyInspireSkill(float consume_MP, int ziji_level, int n, int enemy_num)
+    private void guwu(float consume_MP, int ziji_level, int n, int enemy_num)
     {
 
 
 
-        GameObject dangqian_pet = GameObject.Find("zhandoudanwei" + n);
+        GameObject dangqian_danwei = GameObject.Find("zhandoudanwei" + n);
 
-        Text shuxing = dangqian_pet.transform.Find("shuxing").gameObject.GetComponent<Text>();
-        Text jineng = dangqian_pet.transform.Find("jineng").gameObject.GetComponent<Text>();
-        GameObject dangqian_MP = dangqian_pet.transform.Find("MP").transform.Find("dangqian_MP").gameObject;
+        Text shuxing = dangqian_danwei.transform.Find("shuxing").gameObject.GetComponent<Text>();
+        Text jineng = dangqian_danwei.transform.Find("jineng").gameObject.GetComponent<Text>();
+        GameObject dangqian_MP = dangqian_danwei.transform.Find("MP").transform.Find("dangqian_MP").gameObject;
         Text dangqian_MP_text = dangqian_MP.GetComponent<Text>();
-        GameObject max_MP = dangqian_pet.transform.Find("MP").transform.Find("max_MP").gameObject;
+        GameObject max_MP = dangqian_danwei.transform.Find("MP").transform.Find("max_MP").gameObject;
         Text max_MP_text = max_MP.GetComponent<Text>();
 
-        Slider mana_value = dangqian_pet.transform.Find("MP").transform.Find("mana_value").gameObject.GetComponent<Slider>();
-        Text pet_number = dangqian_pet.transform.Find("pet_number").gameObject.GetComponent<Text>();
-        Text zhandoudanwei_name = dangqian_pet.transform.Find("zhandoudanwei_name").gameObject.GetComponent<Text>();
-        Text caozuo = dangqian_pet.transform.Find("caozuo").gameObject.GetComponent<Text>();
+        Slider mana_value = dangqian_danwei.transform.Find("MP").transform.Find("mana_value").gameObject.GetComponent<Slider>();
+        Text pet_number = dangqian_danwei.transform.Find("pet_number").gameObject.GetComponent<Text>();
+        Text zhandoudanwei_name = dangqian_danwei.transform.Find("zhandoudanwei_name").gameObject.GetComponent<Text>();
+        Text caozuo = dangqian_danwei.transform.Find("caozuo").gameObject.GetComponent<Text>();
 
         GameObject dangqian_enemy = GameObject.Find("zhandoudanwei" + enemy_num);
         GameObject dangqian_HP = dangqian_enemy.transform.Find("HP").transform.Find("dangqian_HP").gameObject;
@@ -452,13 +450,11 @@ public partial class zhandou : MonoBehaviour
         Text max_HP_text = max_HP.GetComponent<Text>();
 
 
-        //鼓舞超级改造
 
 
-        int bianshu = 3;//彩虹变数
-        // As with armor, the bonus comes from the number in the first token of the caster's
+        // As with armor, the skill level comes from the number in the first token of the caster's
         // "caozuo" text.
-        int zhenzhuBonus = int.Parse(getnumber((caozuo.text.Split(' '))[0]));
+        int times = int.Parse(getnumber((caozuo.text.Split(' '))[0]));
 
 
 
@@ -476,17 +472,17 @@ public partial class zhandou : MonoBehaviour
         // Targets are searched from enemy_num onward within the same half, skipping dead or
         // already inspired units.
         int co = enemy_num;
-        String enemyname = zhandoudanwei_name.text + "对";
+        String to_enemy = zhandoudanwei_name.text + "对";
 
-        // The loop runs until one unit is inspired. int_j-- repeats the pass when the current slot
+        // The loop runs until one unit is inspired. j-- repeats the pass when the current slot
         // is skipped.
-        for (int int_j = 0; int_j < 1; int_j++)
+        for (int j = 0; j < 1; j++)
         {
             GameObject dangqian_enemy_temp = GameObject.Find("zhandoudanwei" + co);
 
             
 
-            Text zhenxing_temp = dangqian_enemy_temp.transform.Find("state").gameObject.GetComponent<Text>();
+            Text state_temp = dangqian_enemy_temp.transform.Find("state").gameObject.GetComponent<Text>();
 
             Text zhandoudanwei_name_temp = dangqian_enemy_temp.transform.Find("zhandoudanwei_name").gameObject.GetComponent<Text>();
 
@@ -498,28 +494,28 @@ public partial class zhandou : MonoBehaviour
 
 
             Text shuxing_temp = dangqian_enemy_temp.transform.Find("shuxing").gameObject.GetComponent<Text>();
-            // Inspire uses half the armor rate: level*(bonus+20)/20 with integer division, e.g.
-            // level 5 and bonus 10 give 150/20 = 7.
-            int cai = shanghaijieguo(bianshu, ziji_level * (zhenzhuBonus + 20) / 20, shuxing.text, jineng.text, n, co);
+            // Inspire uses half the armor rate: level*(times+20)/20 with integer division, e.g.
+            // level 5 and times 10 give 150/20 = 7.
+            int liang = shanghaijieguo(3, ziji_level * (times + 20) / 20, shuxing.text, jineng.text, n, co);
 
             //防止重复添加buff 且角色是活着的
-            if ((!zhenxing_temp.text.Contains("鼓舞")) && ((int.Parse(dangqian_HP_text_temp.text)) > 0))
+            if ((!state_temp.text.Contains("鼓舞")) && ((int.Parse(dangqian_HP_text_temp.text)) > 0))
             {
-                zhenxing_temp.text = zhenxing_temp.text + " 鼓舞" + cai;
-                enemyname += zhandoudanwei_name_temp.text + " ";
+                state_temp.text = state_temp.text + " 鼓舞" + liang;
+                to_enemy += zhandoudanwei_name_temp.text + " ";
 
                 //更改对应单位的属性表
-                string[] shuxing_temp_aaa = shuxing_temp.text.Split(',');
+                string[] shuxing_ziduan = shuxing_temp.text.Split(',');
                 // Fields 2 and 3 of the attribute string both receive the bonus. The rebuilt
                 // string keeps only the first eight fields.
-                shuxing_temp_aaa[2] = (int.Parse(shuxing_temp_aaa[2]) + cai).ToString();
-                shuxing_temp_aaa[3] = (int.Parse(shuxing_temp_aaa[3]) + cai).ToString();
-                shuxing_temp.text = shuxing_temp_aaa[0] + "," + shuxing_temp_aaa[1] + "," + shuxing_temp_aaa[2] + "," + shuxing_temp_aaa[3] + "," + shuxing_temp_aaa[4] + "," + shuxing_temp_aaa[5] + "," + shuxing_temp_aaa[6] + "," + shuxing_temp_aaa[7];
+                shuxing_ziduan[2] = (int.Parse(shuxing_ziduan[2]) + liang).ToString();
+                shuxing_ziduan[3] = (int.Parse(shuxing_ziduan[3]) + liang).ToString();
+                shuxing_temp.text = shuxing_ziduan[0] + "," + shuxing_ziduan[1] + "," + shuxing_ziduan[2] + "," + shuxing_ziduan[3] + "," + shuxing_ziduan[4] + "," + shuxing_ziduan[5] + "," + shuxing_ziduan[6] + "," + shuxing_ziduan[7];
 
             }
             else
             {
-                int_j--;
+                j--;
             }
 
 
@@ -535,7 +531,7 @@ public partial class zhandou : MonoBehaviour
                 while (co != enemy_num && (int.Parse(dangqian_HP_text_temp.text)) <= 0)
                 {
                     //死亡跳过，进行下一个
-                    co = (co + 1) > 10 ? co - 9 : co + 1; ;
+                    co = (co + 1) > 10 ? co - 9 : co + 1;
 
 
 

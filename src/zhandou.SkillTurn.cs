@@ -1655,7 +1655,7 @@ public partial class zhandou : MonoBehaviour
 			// 罗汉 and 明王 need 10 inspiration, the highest threshold in this method.
 			if (int.Parse(linggan.text) >= 10 || (freeInspiration && int.Parse(linggan.text) >= 0))
 			{
-				ApplyLuohanBuff(inspirationFactor, level, n, y);
+				luohan(inspirationFactor, level, n, y);
 			}
 			else
 			{
@@ -1862,7 +1862,7 @@ public partial class zhandou : MonoBehaviour
 			}
 			if (int.Parse(selfMp.text) >= 2 * level)
 			{
-				ApplyArmorSkill(hpFactor, level, n, y);
+				gujia(hpFactor, level, n, y);
 			}
 			break;
 		}
@@ -1895,7 +1895,7 @@ public partial class zhandou : MonoBehaviour
 			}
 			if (int.Parse(selfMp.text) >= 2 * level)
 			{
-				ApplyInspireSkill(hpFactor, level, n, y);
+				guwu(hpFactor, level, n, y);
 			}
 			break;
 		}

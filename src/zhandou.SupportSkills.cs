@@ -226,12 +226,12 @@ public partial class zhandou : MonoBehaviour
             {
                 continue;
             }//防止重复添加buff 且角色是活着的
-            int cai = shanghaijieguo(3, jichu, danwei<Text>(n, "shuxing").text, danwei<Text>(n, "jineng").text, n, co);
-            cai = cai < 1 ? 1 : cai;
-            state.text = state.text + " " + tag + cai;
+            int liang = shanghaijieguo(3, jichu, danwei<Text>(n, "shuxing").text, danwei<Text>(n, "jineng").text, n, co);
+            liang = liang < 1 ? 1 : liang;
+            state.text = state.text + " " + tag + liang;
             Text shuxing = danwei<Text>(co, "shuxing");
             string[] shuxing_temp = shuxing.text.Split(',');
-            shuxing_temp[ziduan] = (int.Parse(shuxing_temp[ziduan]) + cai).ToString();
+            shuxing_temp[ziduan] = (int.Parse(shuxing_temp[ziduan]) + liang).ToString();
             shuxing.text = string.Join(",", shuxing_temp);
             break;
         }
