@@ -2,9 +2,6 @@ using System;
 using LitJson;
 
 
-using System.Net.Sockets;
-
-
 using UnityEngine.UI;
 
 
@@ -21,17 +18,16 @@ public partial class zhandou : MonoBehaviour
 	private void yongquanzhihen(int ziji_level,int n,int enemy_num)
 	{
 		Text ziji_shuxing = GameObject.Find("zhandoudanwei" + n).transform.Find("shuxing").gameObject.GetComponent<Text>();
-		Text ziji_wupin = GameObject.Find("zhandoudanwei" + n).transform.Find("jineng").gameObject.GetComponent<Text>();
+		Text ziji_jineng = GameObject.Find("zhandoudanwei" + n).transform.Find("jineng").gameObject.GetComponent<Text>();
 		Text ziji_dangqianMP = GameObject.Find("zhandoudanwei" + n).transform.Find("MP").transform.Find("dangqian_MP").gameObject.GetComponent<Text>();
 		Text ziji_zuidaMP = GameObject.Find("zhandoudanwei" + n).transform.Find("MP").transform.Find("max_MP").gameObject.GetComponent<Text>();
 		Slider ziji_mana = GameObject.Find("zhandoudanwei" + n).transform.Find("MP").transform.Find("mana_value").gameObject.GetComponent<Slider>();
 		Text ziji_bianhao = GameObject.Find("zhandoudanwei" + n).transform.Find("pet_number").gameObject.GetComponent<Text>();
 		Text ziji_mingzi = GameObject.Find("zhandoudanwei" + n).transform.Find("zhandoudanwei_name").gameObject.GetComponent<Text>();
 		Text ziji_caozuo = GameObject.Find("zhandoudanwei" + n).transform.Find("caozuo").gameObject.GetComponent<Text>();
-		int num = 1;
-		// The speed value is the first space-separated token of the caozuo text, reduced to its
-		// number by getnumber. Every cost and damage term below depends on it.
-		int ziji_sudu = int.Parse(getnumber(ziji_caozuo.text.Split(' ')[0]));
+		// The skill level times is the first space-separated token of the caozuo text, reduced to
+		// its number by getnumber. Every cost and damage term below depends on it.
+		int times = int.Parse(getnumber(ziji_caozuo.text.Split(' ')[0]));
 		int damage = 0;
 		int n1 = enemy_num;
 		int i;
@@ -44,19 +40,19 @@ public partial class zhandou : MonoBehaviour
 			// 50.
 			ziji_mana.value = (int)((float.Parse(ziji_dangqianMP.text) / float.Parse(getnumber(ziji_zuidaMP.text))) * 100);
 			Text enemy_end_damage = GameObject.Find("zhandoudanwei" + n1).transform.Find("damage").gameObject.GetComponent<Text>();
-			Text gaoji_enemy_shuxing = GameObject.Find("zhandoudanwei" + n1).transform.Find("shuxing").gameObject.GetComponent<Text>();
+			Text enemy_shuxing = GameObject.Find("zhandoudanwei" + n1).transform.Find("shuxing").gameObject.GetComponent<Text>();
 			Text enemy_name = GameObject.Find("zhandoudanwei" + n1).transform.Find("zhandoudanwei_name").gameObject.GetComponent<Text>();
 			Text enemy_dangqianHP = GameObject.Find("zhandoudanwei" + n1).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>();
 			enemy_end_damage.color = new Color(1,0,0,1);
 			// Damage uses attack field 3 of the attacker's shuxing and defence field 5 of the
-			// target's. The raw value is attack + (speed + 5) × level × 0.1 − defence. If that is
-			// positive, it is scaled by 1.2 + speed × 0.02; otherwise damage is 1. Example: attack
-			// 30, speed 10, level 2, defence 20 gives 30 + 3 − 20 = 13, then 13 × 1.4 = 18.2,
+			// target's. The raw value is attack + (times + 5) × level × 0.1 − defence. If that is
+			// positive, it is scaled by 1.2 + times × 0.02; otherwise damage is 1. Example: attack
+			// 30, times 10, level 2, defence 20 gives 30 + 3 − 20 = 13, then 13 × 1.4 = 18.2,
 			// truncated to 18.
-			damage = int.Parse(ziji_shuxing.text.Split(',')[3]) + ((ziji_sudu + 5) * ziji_level) * 0.1 - int.Parse(gaoji_enemy_shuxing.text.Split(',')[5]) > 0 ? (int)((1.2 + ziji_sudu * 0.02) * (int.Parse(ziji_shuxing.text.Split(',')[3]) +((ziji_sudu + 5) * ziji_level) * 0.1 - int.Parse(gaoji_enemy_shuxing.text.Split(',')[5]))) : 1; //计算伤害
+			damage = int.Parse(ziji_shuxing.text.Split(',')[3]) + ((times + 5) * ziji_level) * 0.1 - int.Parse(enemy_shuxing.text.Split(',')[5]) > 0 ? (int)((1.2 + times * 0.02) * (int.Parse(ziji_shuxing.text.Split(',')[3]) +((times + 5) * ziji_level) * 0.1 - int.Parse(enemy_shuxing.text.Split(',')[5]))) : 1; //计算伤害
 			// shanghaijieguo gets the raw damage along with both slots and can change the value
 			// before it is shown.
-			damage = shanghaijieguo(num,damage,ziji_shuxing.text,ziji_wupin.text,n,n1); 
+			damage = shanghaijieguo(1,damage,ziji_shuxing.text,ziji_jineng.text,n,n1); 
 			// Damage never drops below 1 after that adjustment.
 			damage = damage < 1 ? 1 : damage;//保护
 			enemy_end_damage.text = damage.ToString();
@@ -74,13 +70,13 @@ public partial class zhandou : MonoBehaviour
 			{
 				// The slot number wraps inside its side, so 10 is followed by 1.
 				n1 = (n1 + 1) > 10 ? n1 - 9 : n1 + 1;
-				Text panduancishu = GameObject.Find("zhandoudanwei" + n1).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>(); 
+				Text enemy_HP_2 = GameObject.Find("zhandoudanwei" + n1).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>(); 
 				// Slots whose current HP is 0 or less are skipped. The search stops if it comes
 				// back round to enemy_num, so it cannot loop forever when everyone else is down.
-				while(int.Parse(panduancishu.text) <= 0)
+				while(int.Parse(enemy_HP_2.text) <= 0)
 				{
 					n1 = (n1 + 1) > 10 ? n1 - 9 : n1 + 1;
-					panduancishu = GameObject.Find("zhandoudanwei" + n1).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>(); 
+					enemy_HP_2 = GameObject.Find("zhandoudanwei" + n1).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>(); 
 					if(n1 == enemy_num)
 					{
 						break;
@@ -92,12 +88,12 @@ public partial class zhandou : MonoBehaviour
 			{
 				// On the second side the wrap takes 20 back to 11.
 				n1 = (n1 + 1) > 20 ? n1 - 9 : n1 + 1;
-				Text panduancishu = GameObject.Find("zhandoudanwei" + n1).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>(); 
-				while(int.Parse(panduancishu.text) <= 0)
+				Text enemy_HP_2 = GameObject.Find("zhandoudanwei" + n1).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>(); 
+				while(int.Parse(enemy_HP_2.text) <= 0)
 				{
 
 					n1 = (n1 + 1) > 20 ? n1 - 9 : n1 + 1;
-					panduancishu = GameObject.Find("zhandoudanwei" + n1).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>(); 
+					enemy_HP_2 = GameObject.Find("zhandoudanwei" + n1).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>(); 
 					if(n1 == enemy_num)
 					{
 						break;
@@ -114,13 +110,13 @@ public partial class zhandou : MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// Casts 神怒. MP cost and damage both scale with the caster's speed, and a kill refunds MP. The
-	/// loop walks on to the next living enemy in the same way as 涌泉之恨.
+	/// Casts 神怒. MP cost and damage both scale with the caster's skill level, and a kill refunds
+	/// MP. The loop walks on to the next living enemy in the same way as 涌泉之恨.
 	/// </summary>
 	private void shennu(float consume_MP,int ziji_level,int n,int enemy_num)
 	{
 		Text ziji_shuxing = GameObject.Find("zhandoudanwei" + n).transform.Find("shuxing").gameObject.GetComponent<Text>();
-		Text ziji_wupin = GameObject.Find("zhandoudanwei" + n).transform.Find("jineng").gameObject.GetComponent<Text>();
+		Text ziji_jineng = GameObject.Find("zhandoudanwei" + n).transform.Find("jineng").gameObject.GetComponent<Text>();
 		Text ziji_dangqianMP = GameObject.Find("zhandoudanwei" + n).transform.Find("MP").transform.Find("dangqian_MP").gameObject.GetComponent<Text>();
 		Text ziji_zuidaMP = GameObject.Find("zhandoudanwei" + n).transform.Find("MP").transform.Find("max_MP").gameObject.GetComponent<Text>();
 		Slider ziji_mana = GameObject.Find("zhandoudanwei" + n).transform.Find("MP").transform.Find("mana_value").gameObject.GetComponent<Slider>();
@@ -130,42 +126,41 @@ public partial class zhandou : MonoBehaviour
 		// The kill check reads this HP text, taken once from the slot passed in as enemy_num.
 		Text enemy_dangqianHP = GameObject.Find("zhandoudanwei" + enemy_num).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>();//是否击杀
 
-		int num = 1;
-		int ziji_sudu = int.Parse(getnumber(ziji_caozuo.text.Split(' ')[0]));
+		int times = int.Parse(getnumber(ziji_caozuo.text.Split(' ')[0]));
 		int damage = 0;
 		int n1 = enemy_num;
 		int i;
 		for (i = 0; i < 1;i++)
 		{
-			// The cost is 2 × speed × consume_MP, truncated. With speed 10 and consume_MP 0.5,
+			// The cost is 2 × times × consume_MP, truncated. With times 10 and consume_MP 0.5,
 			// that is 10 MP.
-			ziji_dangqianMP.text = (int.Parse(ziji_dangqianMP.text) - (int)(2 * ziji_sudu * consume_MP)).ToString();
+			ziji_dangqianMP.text = (int.Parse(ziji_dangqianMP.text) - (int)(2 * times * consume_MP)).ToString();
 			ziji_mana.value = (int)((float.Parse(ziji_dangqianMP.text) / float.Parse(getnumber(ziji_zuidaMP.text))) * 100);
 			Text enemy_end_damage = GameObject.Find("zhandoudanwei" + n1).transform.Find("damage").gameObject.GetComponent<Text>();
-			Text gaoji_enemy_shuxing = GameObject.Find("zhandoudanwei" + n1).transform.Find("shuxing").gameObject.GetComponent<Text>();
+			Text enemy_shuxing = GameObject.Find("zhandoudanwei" + n1).transform.Find("shuxing").gameObject.GetComponent<Text>();
 			Text enemy_name = GameObject.Find("zhandoudanwei" + n1).transform.Find("zhandoudanwei_name").gameObject.GetComponent<Text>();
 			enemy_end_damage.color = new Color(1,0,0,1);
-			// Raw damage is attack + speed × 5 − defence, multiplied by 1.5 when positive,
+			// Raw damage is attack + times × 5 − defence, multiplied by 1.5 when positive,
 			// otherwise 1. Example: 30 + 50 − 20 = 60, giving 90.
-			damage = int.Parse(ziji_shuxing.text.Split(',')[3]) + (ziji_sudu * 5) - int.Parse(gaoji_enemy_shuxing.text.Split(',')[5]) > 0 ? (int)(1.5 * (int.Parse(ziji_shuxing.text.Split(',')[3]) + (ziji_sudu * 5) - int.Parse(gaoji_enemy_shuxing.text.Split(',')[5]))) : 1; //计算伤害
-			damage = shanghaijieguo(num,damage,ziji_shuxing.text,ziji_wupin.text,n,n1); 
+			damage = int.Parse(ziji_shuxing.text.Split(',')[3]) + (times * 5) - int.Parse(enemy_shuxing.text.Split(',')[5]) > 0 ? (int)(1.5 * (int.Parse(ziji_shuxing.text.Split(',')[3]) + (times * 5) - int.Parse(enemy_shuxing.text.Split(',')[5]))) : 1; //计算伤害
+			damage = shanghaijieguo(1,damage,ziji_shuxing.text,ziji_jineng.text,n,n1); 
 			damage = damage < 1 ? 1 : damage;//保护
 			enemy_end_damage.text = damage.ToString();
-			// A kill refunds 10 × speed MP. With speed 10 that is 100. The refund is not capped at
+			// A kill refunds 10 × times MP. With times 10 that is 100. The refund is not capped at
 			// max_MP, and the slider is redrawn afterwards.
 			if(damage >= int.Parse(enemy_dangqianHP.text))
 			{
-				ziji_dangqianMP.text = (int.Parse(ziji_dangqianMP.text) + 10* ziji_sudu).ToString();
+				ziji_dangqianMP.text = (int.Parse(ziji_dangqianMP.text) + 10* times).ToString();
 				ziji_mana.value = (int)((float.Parse(ziji_dangqianMP.text) / float.Parse(getnumber(ziji_zuidaMP.text))) * 100);
 			}
 			if(enemy_num <= 10)
 			{
 				n1 = (n1 + 1) > 10 ? n1 - 9 : n1 + 1;
-				Text panduancishu = GameObject.Find("zhandoudanwei" + n1).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>(); 
-				while(int.Parse(panduancishu.text) <= 0)
+				Text enemy_HP_2 = GameObject.Find("zhandoudanwei" + n1).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>(); 
+				while(int.Parse(enemy_HP_2.text) <= 0)
 				{
 					n1 = (n1 + 1) > 10 ? n1 - 9 : n1 + 1;
-					panduancishu = GameObject.Find("zhandoudanwei" + n1).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>(); 
+					enemy_HP_2 = GameObject.Find("zhandoudanwei" + n1).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>(); 
 					if(n1 == enemy_num)
 					{
 						break;
@@ -176,12 +171,12 @@ public partial class zhandou : MonoBehaviour
 			else
 			{
 				n1 = (n1 + 1) > 20 ? n1 - 9 : n1 + 1;
-				Text panduancishu = GameObject.Find("zhandoudanwei" + n1).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>(); 
-				while(int.Parse(panduancishu.text) <= 0)
+				Text enemy_HP_2 = GameObject.Find("zhandoudanwei" + n1).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>(); 
+				while(int.Parse(enemy_HP_2.text) <= 0)
 				{
 
 					n1 = (n1 + 1) > 20 ? n1 - 9 : n1 + 1;
-					panduancishu = GameObject.Find("zhandoudanwei" + n1).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>(); 
+					enemy_HP_2 = GameObject.Find("zhandoudanwei" + n1).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>(); 
 					if(n1 == enemy_num)
 					{
 						break;
@@ -202,7 +197,7 @@ public partial class zhandou : MonoBehaviour
 	private void xueji(float consume_HP,int ziji_level,int n,int enemy_num)
 	{
 		Text ziji_shuxing = GameObject.Find("zhandoudanwei" + n).transform.Find("shuxing").gameObject.GetComponent<Text>();
-		Text ziji_wupin = GameObject.Find("zhandoudanwei" + n).transform.Find("jineng").gameObject.GetComponent<Text>();
+		Text ziji_jineng = GameObject.Find("zhandoudanwei" + n).transform.Find("jineng").gameObject.GetComponent<Text>();
 		Text ziji_dangqianMP = GameObject.Find("zhandoudanwei" + n).transform.Find("MP").transform.Find("dangqian_MP").gameObject.GetComponent<Text>();
 		Text ziji_zuidaMP = GameObject.Find("zhandoudanwei" + n).transform.Find("MP").transform.Find("max_MP").gameObject.GetComponent<Text>();
 		Slider ziji_mana = GameObject.Find("zhandoudanwei" + n).transform.Find("MP").transform.Find("mana_value").gameObject.GetComponent<Slider>();
@@ -213,8 +208,7 @@ public partial class zhandou : MonoBehaviour
 		Text ziji_dangqian_HP = GameObject.Find("zhandoudanwei" + n).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>();
 		Text ziji_zuida_HP = GameObject.Find("zhandoudanwei" + n).transform.Find("HP").transform.Find("max_HP").gameObject.GetComponent<Text>();
 		Slider ziji_HP = GameObject.Find("zhandoudanwei" + n).transform.Find("HP").transform.Find("life_value").gameObject.GetComponent<Slider>();
-		int num = 1;
-		int ziji_sudu = int.Parse(getnumber(ziji_caozuo.text.Split(' ')[0]));
+		int times = int.Parse(getnumber(ziji_caozuo.text.Split(' ')[0]));
 		int damage = 0;
 		int n1 = enemy_num;
 		int i;
@@ -227,14 +221,14 @@ public partial class zhandou : MonoBehaviour
 			// of max_HP.
 			ziji_HP.value = (int)((float.Parse(ziji_dangqian_HP.text) / float.Parse(getnumber(ziji_zuida_HP.text))) * 100);
 			Text enemy_end_damage = GameObject.Find("zhandoudanwei" + n1).transform.Find("damage").gameObject.GetComponent<Text>();
-			Text gaoji_enemy_shuxing = GameObject.Find("zhandoudanwei" + n1).transform.Find("shuxing").gameObject.GetComponent<Text>();
+			Text enemy_shuxing = GameObject.Find("zhandoudanwei" + n1).transform.Find("shuxing").gameObject.GetComponent<Text>();
 			Text enemy_name = GameObject.Find("zhandoudanwei" + n1).transform.Find("zhandoudanwei_name").gameObject.GetComponent<Text>();
 			enemy_end_damage.color = new Color(1,0,0,1);
-			// The bonus term is (speed + 50) × 0.001 × max_HP. With speed 10 and max 200 that is
+			// The bonus term is (times + 50) × 0.001 × max_HP. With times 10 and max 200 that is
 			// 12. The shown damage is 1.5 × the bracketed total, or 1 when the first comparison is
 			// not positive.
-			damage = int.Parse(ziji_shuxing.text.Split(',')[3]) + ((ziji_sudu + 50) * 0.001)*  int.Parse(getnumber(ziji_zuida_HP.text))- int.Parse(gaoji_enemy_shuxing.text.Split(',')[5]) > 0 ? (int)(1.5 * (int.Parse(ziji_shuxing.text.Split(',')[3]) + ((ziji_sudu + 50) * 0.001)* int.Parse(getnumber(ziji_zuida_HP.text)) - int.Parse(gaoji_enemy_shuxing.text.Split(',')[5]))) : 1; //计算伤害
-			damage = shanghaijieguo(num,damage,ziji_shuxing.text,ziji_wupin.text,n,n1); 
+			damage = int.Parse(ziji_shuxing.text.Split(',')[3]) + ((times + 50) * 0.001)*  int.Parse(getnumber(ziji_zuida_HP.text))- int.Parse(enemy_shuxing.text.Split(',')[5]) > 0 ? (int)(1.5 * (int.Parse(ziji_shuxing.text.Split(',')[3]) + ((times + 50) * 0.001)* int.Parse(getnumber(ziji_zuida_HP.text)) - int.Parse(enemy_shuxing.text.Split(',')[5]))) : 1; //计算伤害
+			damage = shanghaijieguo(1,damage,ziji_shuxing.text,ziji_jineng.text,n,n1); 
 			damage = damage < 1 ? 1 : damage;//保护
 			enemy_end_damage.text = damage.ToString();
 			if(damage >= int.Parse(enemy_dangqianHP.text))
@@ -247,11 +241,11 @@ public partial class zhandou : MonoBehaviour
 			if(enemy_num <= 10)
 			{
 				n1 = (n1 + 1) > 10 ? n1 - 9 : n1 + 1;
-				Text panduancishu = GameObject.Find("zhandoudanwei" + n1).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>(); 
-				while(int.Parse(panduancishu.text) <= 0)
+				Text enemy_HP_2 = GameObject.Find("zhandoudanwei" + n1).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>(); 
+				while(int.Parse(enemy_HP_2.text) <= 0)
 				{
 					n1 = (n1 + 1) > 10 ? n1 - 9 : n1 + 1;
-					panduancishu = GameObject.Find("zhandoudanwei" + n1).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>(); 
+					enemy_HP_2 = GameObject.Find("zhandoudanwei" + n1).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>(); 
 					if(n1 == enemy_num)
 					{
 						break;
@@ -262,12 +256,12 @@ public partial class zhandou : MonoBehaviour
 			else
 			{
 				n1 = (n1 + 1) > 20 ? n1 - 9 : n1 + 1;
-				Text panduancishu = GameObject.Find("zhandoudanwei" + n1).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>(); 
-				while(int.Parse(panduancishu.text) <= 0)
+				Text enemy_HP_2 = GameObject.Find("zhandoudanwei" + n1).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>(); 
+				while(int.Parse(enemy_HP_2.text) <= 0)
 				{
 
 					n1 = (n1 + 1) > 20 ? n1 - 9 : n1 + 1;
-					panduancishu = GameObject.Find("zhandoudanwei" + n1).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>(); 
+					enemy_HP_2 = GameObject.Find("zhandoudanwei" + n1).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>(); 
 					if(n1 == enemy_num)
 					{
 						break;
@@ -282,13 +276,13 @@ public partial class zhandou : MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// Casts 夺气. It spends speed-scaled MP, deals damage, and writes 40% of that damage into the
+	/// Casts 夺气. It spends level-scaled MP, deals damage, and writes 40% of that damage into the
 	/// caster's heal text for life steal.
 	/// </summary>
 	private void duoqi(float consume_MP,int ziji_level,int n,int enemy_num)
 	{
 		Text ziji_shuxing = GameObject.Find("zhandoudanwei" + n).transform.Find("shuxing").gameObject.GetComponent<Text>();
-		Text ziji_wupin = GameObject.Find("zhandoudanwei" + n).transform.Find("jineng").gameObject.GetComponent<Text>();
+		Text ziji_jineng = GameObject.Find("zhandoudanwei" + n).transform.Find("jineng").gameObject.GetComponent<Text>();
 		Text ziji_dangqianMP = GameObject.Find("zhandoudanwei" + n).transform.Find("MP").transform.Find("dangqian_MP").gameObject.GetComponent<Text>();
 		Text ziji_zuidaMP = GameObject.Find("zhandoudanwei" + n).transform.Find("MP").transform.Find("max_MP").gameObject.GetComponent<Text>();
 		Slider ziji_mana = GameObject.Find("zhandoudanwei" + n).transform.Find("MP").transform.Find("mana_value").gameObject.GetComponent<Slider>();
@@ -298,25 +292,24 @@ public partial class zhandou : MonoBehaviour
 		Text enemy_dangqianHP = GameObject.Find("zhandoudanwei" + enemy_num).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>();
 		// The heal text is where this skill records its life steal amount.
 		Text ziji_xixue = GameObject.Find("zhandoudanwei" + n).transform.Find("heal").gameObject.GetComponent<Text>();
-		int num = 1;
-		int ziji_sudu = int.Parse(getnumber(ziji_caozuo.text.Split(' ')[0]));
+		int times = int.Parse(getnumber(ziji_caozuo.text.Split(' ')[0]));
 		int damage = 0;
 		int n1 = enemy_num;
 		int i;
 		for (i = 0; i < 1;i++)
 		{
-			// The cost is speed × consume_MP, truncated. With speed 10 and consume_MP 0.8, that is
+			// The cost is times × consume_MP, truncated. With times 10 and consume_MP 0.8, that is
 			// 8 MP.
-			ziji_dangqianMP.text = (int.Parse(ziji_dangqianMP.text) -(int)(ziji_sudu * consume_MP)).ToString();
+			ziji_dangqianMP.text = (int.Parse(ziji_dangqianMP.text) -(int)(times * consume_MP)).ToString();
 			ziji_mana.value = (int)((float.Parse(ziji_dangqianMP.text) / float.Parse(getnumber(ziji_zuidaMP.text))) * 100);
 			Text enemy_end_damage = GameObject.Find("zhandoudanwei" + n1).transform.Find("damage").gameObject.GetComponent<Text>();
-			Text gaoji_enemy_shuxing = GameObject.Find("zhandoudanwei" + n1).transform.Find("shuxing").gameObject.GetComponent<Text>();
+			Text enemy_shuxing = GameObject.Find("zhandoudanwei" + n1).transform.Find("shuxing").gameObject.GetComponent<Text>();
 			Text enemy_name = GameObject.Find("zhandoudanwei" + n1).transform.Find("zhandoudanwei_name").gameObject.GetComponent<Text>();
 			enemy_end_damage.color = new Color(1,0,0,1);
-			// Raw damage is attack + speed × 3 − defence, multiplied by 1.5 when positive,
+			// Raw damage is attack + times × 3 − defence, multiplied by 1.5 when positive,
 			// otherwise 1. Example: 30 + 30 − 20 = 40, giving 60.
-			damage = int.Parse(ziji_shuxing.text.Split(',')[3]) + (ziji_sudu * 3) - int.Parse(gaoji_enemy_shuxing.text.Split(',')[5]) > 0 ? (int)(1.5 * (int.Parse(ziji_shuxing.text.Split(',')[3]) + (ziji_sudu * 3) - int.Parse(gaoji_enemy_shuxing.text.Split(',')[5]))) : 1; //计算伤害
-			damage = shanghaijieguo(num,damage,ziji_shuxing.text,ziji_wupin.text,n,n1); 
+			damage = int.Parse(ziji_shuxing.text.Split(',')[3]) + (times * 3) - int.Parse(enemy_shuxing.text.Split(',')[5]) > 0 ? (int)(1.5 * (int.Parse(ziji_shuxing.text.Split(',')[3]) + (times * 3) - int.Parse(enemy_shuxing.text.Split(',')[5]))) : 1; //计算伤害
+			damage = shanghaijieguo(1,damage,ziji_shuxing.text,ziji_jineng.text,n,n1); 
 			damage = damage < 1 ? 1 : damage;//保护
 			enemy_end_damage.text = damage.ToString();
 			// Life steal is 40% of the final damage, truncated: 25 becomes 10. Any damage below 3
@@ -327,11 +320,11 @@ public partial class zhandou : MonoBehaviour
 			if(enemy_num <= 10)
 			{
 				n1 = (n1 + 1) > 10 ? n1 - 9 : n1 + 1;
-				Text panduancishu = GameObject.Find("zhandoudanwei" + n1).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>(); 
-				while(int.Parse(panduancishu.text) <= 0)
+				Text enemy_HP_2 = GameObject.Find("zhandoudanwei" + n1).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>(); 
+				while(int.Parse(enemy_HP_2.text) <= 0)
 				{
 					n1 = (n1 + 1) > 10 ? n1 - 9 : n1 + 1;
-					panduancishu = GameObject.Find("zhandoudanwei" + n1).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>(); 
+					enemy_HP_2 = GameObject.Find("zhandoudanwei" + n1).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>(); 
 					if(n1 == enemy_num)
 					{
 						break;
@@ -342,12 +335,12 @@ public partial class zhandou : MonoBehaviour
 			else
 			{
 				n1 = (n1 + 1) > 20 ? n1 - 9 : n1 + 1;
-				Text panduancishu = GameObject.Find("zhandoudanwei" + n1).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>(); 
-				while(int.Parse(panduancishu.text) <= 0)
+				Text enemy_HP_2 = GameObject.Find("zhandoudanwei" + n1).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>(); 
+				while(int.Parse(enemy_HP_2.text) <= 0)
 				{
 
 					n1 = (n1 + 1) > 20 ? n1 - 9 : n1 + 1;
-					panduancishu = GameObject.Find("zhandoudanwei" + n1).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>(); 
+					enemy_HP_2 = GameObject.Find("zhandoudanwei" + n1).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>(); 
 					if(n1 == enemy_num)
 					{
 						break;
