@@ -15,7 +15,7 @@ public partial class zhandou : MonoBehaviour
         Text ziji_MP = UnityEngine.GameObject.Find("zhandoudanwei" + n).transform.Find("MP").transform.Find("dangqian_MP").gameObject.GetComponent<Text>();
         Text ziji_maxMP = UnityEngine.GameObject.Find("zhandoudanwei" + n).transform.Find("MP").transform.Find("max_MP").gameObject.GetComponent<Text>();
         Slider ziji_MP_slider = UnityEngine.GameObject.Find("zhandoudanwei" + n).transform.Find("MP").transform.Find("mana_value").gameObject.GetComponent<Slider>();
-        Text ziji_shebeishu = UnityEngine.GameObject.Find("zhandoudanwei" + n).transform.Find("pet_number").gameObject.GetComponent<Text>();
+        Text ziji_pet_number = UnityEngine.GameObject.Find("zhandoudanwei" + n).transform.Find("pet_number").gameObject.GetComponent<Text>();
         Text ziji_name = UnityEngine.GameObject.Find("zhandoudanwei" + n).transform.Find("zhandoudanwei_name").gameObject.GetComponent<Text>();
         Text ziji_caozuo = UnityEngine.GameObject.Find("zhandoudanwei" + n).transform.Find("caozuo").gameObject.GetComponent<Text>();
         Text enemy_HP = UnityEngine.GameObject.Find("zhandoudanwei" + enemy_num).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>();
@@ -111,7 +111,7 @@ public partial class zhandou : MonoBehaviour
         Text ziji_MP = UnityEngine.GameObject.Find("zhandoudanwei" + n).transform.Find("MP").transform.Find("dangqian_MP").gameObject.GetComponent<Text>();
         Text ziji_maxMP = UnityEngine.GameObject.Find("zhandoudanwei" + n).transform.Find("MP").transform.Find("max_MP").gameObject.GetComponent<Text>();
         Slider ziji_MP_slider = UnityEngine.GameObject.Find("zhandoudanwei" + n).transform.Find("MP").transform.Find("mana_value").gameObject.GetComponent<Slider>();
-        Text ziji_shebeishu = UnityEngine.GameObject.Find("zhandoudanwei" + n).transform.Find("pet_number").gameObject.GetComponent<Text>();
+        Text ziji_pet_number = UnityEngine.GameObject.Find("zhandoudanwei" + n).transform.Find("pet_number").gameObject.GetComponent<Text>();
         Text ziji_name = UnityEngine.GameObject.Find("zhandoudanwei" + n).transform.Find("zhandoudanwei_name").gameObject.GetComponent<Text>();
         Text ziji_caozuo = UnityEngine.GameObject.Find("zhandoudanwei" + n).transform.Find("caozuo").gameObject.GetComponent<Text>();
         Text enemy_HP = UnityEngine.GameObject.Find("zhandoudanwei" + enemy_num).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>();
@@ -203,7 +203,7 @@ public partial class zhandou : MonoBehaviour
         Text ziji_MP = UnityEngine.GameObject.Find("zhandoudanwei" + n).transform.Find("MP").transform.Find("dangqian_MP").gameObject.GetComponent<Text>();
         Text ziji_maxMP = UnityEngine.GameObject.Find("zhandoudanwei" + n).transform.Find("MP").transform.Find("max_MP").gameObject.GetComponent<Text>();
         Slider ziji_MP_slider = UnityEngine.GameObject.Find("zhandoudanwei" + n).transform.Find("MP").transform.Find("mana_value").gameObject.GetComponent<Slider>();
-        Text ziji_shebeishu = UnityEngine.GameObject.Find("zhandoudanwei" + n).transform.Find("pet_number").gameObject.GetComponent<Text>();
+        Text ziji_pet_number = UnityEngine.GameObject.Find("zhandoudanwei" + n).transform.Find("pet_number").gameObject.GetComponent<Text>();
         Text ziji_name = UnityEngine.GameObject.Find("zhandoudanwei" + n).transform.Find("zhandoudanwei_name").gameObject.GetComponent<Text>();
         Text ziji_caozuo = UnityEngine.GameObject.Find("zhandoudanwei" + n).transform.Find("caozuo").gameObject.GetComponent<Text>();
         Text enemy_HP = UnityEngine.GameObject.Find("zhandoudanwei" + enemy_num).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>();
@@ -295,7 +295,7 @@ public partial class zhandou : MonoBehaviour
         Text ziji_MP = UnityEngine.GameObject.Find("zhandoudanwei" + n).transform.Find("MP").transform.Find("dangqian_MP").gameObject.GetComponent<Text>();
         Text ziji_maxMP = UnityEngine.GameObject.Find("zhandoudanwei" + n).transform.Find("MP").transform.Find("max_MP").gameObject.GetComponent<Text>();
         Slider ziji_MP_slider = UnityEngine.GameObject.Find("zhandoudanwei" + n).transform.Find("MP").transform.Find("mana_value").gameObject.GetComponent<Slider>();
-        Text ziji_shebeishu = UnityEngine.GameObject.Find("zhandoudanwei" + n).transform.Find("pet_number").gameObject.GetComponent<Text>();
+        Text ziji_pet_number = UnityEngine.GameObject.Find("zhandoudanwei" + n).transform.Find("pet_number").gameObject.GetComponent<Text>();
         Text ziji_name = UnityEngine.GameObject.Find("zhandoudanwei" + n).transform.Find("zhandoudanwei_name").gameObject.GetComponent<Text>();
         Text ziji_caozuo = UnityEngine.GameObject.Find("zhandoudanwei" + n).transform.Find("caozuo").gameObject.GetComponent<Text>();
         Text enemy_HP = UnityEngine.GameObject.Find("zhandoudanwei" + enemy_num).transform.Find("HP").transform.Find("dangqian_HP").gameObject.GetComponent<Text>();

@@ -388,8 +388,8 @@ public partial class zhandou : MonoBehaviour {
         // skill entry to use. The order text is "skill target", and everything after the first
         // target word is dropped.
         Text caozuo = GameObject.Find("zhandoudanwei" + xuanze.text).transform.Find("caozuo").GetComponent<Text>();
-        Text str2 = GameObject.Find("jineng_information" + getnumber(transform.name)).GetComponent<Text>();
-        caozuo.text=str2.text+ ' '+ caozuo.text.Split()[1];
+        Text jineng_information = GameObject.Find("jineng_information" + getnumber(transform.name)).GetComponent<Text>();
+        caozuo.text=jineng_information.text+ ' '+ caozuo.text.Split()[1];
 		saveplayer.zhandou_caozuo[(int.Parse(xuanze.text)-1)]=caozuo.text;
 		mubiao.text="false";
 		// Marks that a skill has been chosen and clears target-selection mode.

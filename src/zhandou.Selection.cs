@@ -24,7 +24,7 @@ public partial class zhandou : MonoBehaviour
             now_image.color = new Color(0, 1, 0, 1);
             textxuanze.text = getnumber(transform.name);
 
-            Text pinzhong_jineng_txt = GameObject.Find("zhandoudanwei" + textxuanze.text).transform.Find("jineng").gameObject.GetComponent<Text>();
+            Text xuanze_jineng = GameObject.Find("zhandoudanwei" + textxuanze.text).transform.Find("jineng").gameObject.GetComponent<Text>();
 
             // zhandou_caozuo is indexed from zero while unit numbers start at 1, so unit n's order
             // is stored at n-1.
@@ -35,16 +35,16 @@ public partial class zhandou : MonoBehaviour
             // from the previous unit.
             for (int i = 1; i <= 17; i++)
             {
-                Image shengyujineng= GameObject.Find("shifang_jineng" + i).GetComponent<Image>();
+                Image jineng_icon= GameObject.Find("shifang_jineng" + i).GetComponent<Image>();
                 Text jineng_information = GameObject.Find("jineng_information" + i).GetComponent<Text>();
                 jineng_information.text = "";
-                shengyujineng.sprite = Resources.Load("pet_jineng/空", typeof(Sprite)) as Sprite;
+                jineng_icon.sprite = Resources.Load("pet_jineng/空", typeof(Sprite)) as Sprite;
             }
             int z = 1;
             string jineng_txt = "";
             // The skill text is a comma-separated list. Only names in the case list below are
             // shown, and any other entry is skipped without a slot.
-            foreach (string item in pinzhong_jineng_txt.text.Split(','))
+            foreach (string item in xuanze_jineng.text.Split(','))
             {
                 switch (getstring(item))
                 {
@@ -131,10 +131,10 @@ public partial class zhandou : MonoBehaviour
                             // z counts filled slots from 1, so shown skills pack into the first
                             // slots in list order. A unit with more than 17 listed skills would
                             // look up a slot object that is not found.
-                            Image shengyujineng = GameObject.Find("shifang_jineng" + z).GetComponent<Image>();
+                            Image jineng_icon = GameObject.Find("shifang_jineng" + z).GetComponent<Image>();
                             Text jineng_information = GameObject.Find("jineng_information" + z).GetComponent<Text>();
                             jineng_information.text = item;
-                            shengyujineng.sprite = Resources.Load("pet_jineng/" + getstring(item), typeof(Sprite)) as Sprite;
+                            jineng_icon.sprite = Resources.Load("pet_jineng/" + getstring(item), typeof(Sprite)) as Sprite;
                             z++;
                             // jineng_txt collects names already shown, so a skill listed twice
                             // fills only one slot.

@@ -262,14 +262,13 @@ public partial class zhandou : MonoBehaviour
         Text maxmp = GameObject.Find("zhandoudanwei" + n).transform.Find("MP").transform.Find("max_MP").gameObject.GetComponent<Text>();
         Slider enemy_hpbar = GameObject.Find("zhandoudanwei" + enemy_num).transform.Find("HP").transform.Find("life_value").gameObject.GetComponent<Slider>();
         Slider mpbar = GameObject.Find("zhandoudanwei" + n).transform.Find("MP").transform.Find("mana_value").gameObject.GetComponent<Slider>();
-        Text enemy_pet_number = GameObject.Find("zhandoudanwei" + n).transform.Find("pet_number").gameObject.GetComponent<Text>();
+        Text pet_number = GameObject.Find("zhandoudanwei" + n).transform.Find("pet_number").gameObject.GetComponent<Text>();
         Text name = GameObject.Find("zhandoudanwei" + n).transform.Find("zhandoudanwei_name").gameObject.GetComponent<Text>();
         Text enemy_name = GameObject.Find("zhandoudanwei" + enemy_num).transform.Find("zhandoudanwei_name").gameObject.GetComponent<Text>();
         Text caozuo = GameObject.Find("zhandoudanwei" + n).transform.Find("caozuo").gameObject.GetComponent<Text>();
-        int result = 0;
         // Only the digits of the first space-separated token of caozuo are used. Each point adds
         // 0.1 to the damage multiplier.
-        int qianyaozuo = int.Parse(getnumber(caozuo.text.Split(' ')[0]));
+        int times = int.Parse(getnumber(caozuo.text.Split(' ')[0]));
         damage.color = new Color(255/255f, 0 / 255f, 0 / 255f, 255 / 255f);
         //============dangqian_mp=======bar==============
         dangqianmp.text = (int.Parse(dangqianmp.text) - ziji_level).ToString();
@@ -281,11 +280,11 @@ public partial class zhandou : MonoBehaviour
         if (UnityEngine.Random.value < 0.75)
         {
             damage.color = new Color(255 / 255f, 0 / 255f, 0 / 255f, 255 / 255f);
-            // Damage is (2 + 0.1 * q) * (field 2 + ziji_level / 2 - target field 4), using integer
-            // halving. For example, 50 + 4 - 30 = 24 with q = 0 gives 48. A non-positive
-            // difference gives 2.
-            damage1 = (int.Parse(shuxing.text.Split(',')[2]) + ziji_level / 2 - int.Parse(enemy_shuxing.text.Split(',')[4])) > 0 ? (int)((2 + qianyaozuo * 0.1) * (int.Parse(shuxing.text.Split(',')[2]) + ziji_level / 2 - int.Parse(enemy_shuxing.text.Split(',')[4]))) : 2;
-            damage1 = shanghaijieguo(result, damage1, shuxing.text, skill.text, n, enemy_num);
+            // Damage is (2 + 0.1 * times) * (field 2 + ziji_level / 2 - target field 4), using
+            // integer halving. For example, 50 + 4 - 30 = 24 with times = 0 gives 48. A
+            // non-positive difference gives 2.
+            damage1 = (int.Parse(shuxing.text.Split(',')[2]) + ziji_level / 2 - int.Parse(enemy_shuxing.text.Split(',')[4])) > 0 ? (int)((2 + times * 0.1) * (int.Parse(shuxing.text.Split(',')[2]) + ziji_level / 2 - int.Parse(enemy_shuxing.text.Split(',')[4]))) : 2;
+            damage1 = shanghaijieguo(0, damage1, shuxing.text, skill.text, n, enemy_num);
             // The minimum is applied again after shanghaijieguo, so the shown damage is never
             // below 2.
             damage1 = damage1 < 2 ? 2 : damage1;
@@ -297,7 +296,7 @@ public partial class zhandou : MonoBehaviour
             // The heal amount is half of (field 2 - target field 4). For example, 50 - 30 gives
             // 10. A half of 2 or less gives 1, and ziji_level plays no part here.
             int heal1 = (int.Parse(shuxing.text.Split(',')[2]) - int.Parse(enemy_shuxing.text.Split(',')[4])) / 2 > 2 ? (int.Parse(shuxing.text.Split(',')[2]) - int.Parse(enemy_shuxing.text.Split(',')[4])) / 2 : 1;
-            heal1=shanghaijieguo(result, heal1, shuxing.text, skill.text, n, enemy_num);
+            heal1=shanghaijieguo(0, heal1, shuxing.text, skill.text, n, enemy_num);
             // The minimum is applied again after shanghaijieguo, so the heal is never below 1.
             heal1= heal1 < 1 ? 1 : heal1;
             heal.text = heal1.ToString();
