@@ -13,10 +13,8 @@ public class Occupationtoolbar : MonoBehaviour {
         // 1776x1110 screen both ratios are 2, so the rows start at x = 320.
         float curResWidth = 888.0f;
         float curResHigh = 555.0f;
-        float pcAutoWidth = 0f;
-        float pcAutoHigh = 0f;
-        pcAutoWidth = Screen.width; 
-        pcAutoHigh = Screen.height; 
+        float pcAutoWidth = Screen.width;
+        float pcAutoHigh = Screen.height;
         float curWidthratio = pcAutoWidth / curResWidth;
         float curHighratio = pcAutoHigh / curResHigh;
 
@@ -132,14 +130,14 @@ public class Occupationtoolbar : MonoBehaviour {
     /// </summary>
     void Update()
     {
-        Text kktext = GameObject.Find("liupai").GetComponent<Text>();
-        Text nntext = GameObject.Find("tianfu").GetComponent<Text>();
-        Text sktext = GameObject.Find("shuoming").GetComponent<Text>();
+        Text liupai_text = GameObject.Find("liupai").GetComponent<Text>();
+        Text tianfu_text = GameObject.Find("tianfu").GetComponent<Text>();
+        Text shuoming_text = GameObject.Find("shuoming").GetComponent<Text>();
         // The labels show empty values until the first click, because the print fields start as
         // empty strings.
-        sktext.text = "" + $"{printsm}";
-        kktext.text = "当前选择流派: "+$"{printlp}";
-        nntext.text = "当前选择天赋: " + $"{printtf}";
+        shuoming_text.text = "" + $"{printsm}";
+        liupai_text.text = "当前选择流派: "+$"{printlp}";
+        tianfu_text.text = "当前选择天赋: " + $"{printtf}";
 
     }
 }

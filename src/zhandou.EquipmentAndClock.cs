@@ -14,35 +14,34 @@ public partial class zhandou : MonoBehaviour
     {
         // Slot index is luoji_player * 6 + k, so with 0 only entries 0 to 5 are read; the array
         // needs at least six entries or indexing throws.
-        int luoji_player = new int();
-        luoji_player = 0;
+        int luoji_player = 0;
         Text weapon_information = GameObject.Find("wuqi_information").GetComponent<Text>();
         Image weapon = GameObject.Find("wuqi").GetComponent<Image>();
         Text armor_information = GameObject.Find("kaijia_information").GetComponent<Text>();
         Image armor = GameObject.Find("kaijia").GetComponent<Image>();
         Text helmet_information = GameObject.Find("toukui_information").GetComponent<Text>();
         Image helmet = GameObject.Find("toukui").GetComponent<Image>();
-        Text cingTou_information = GameObject.Find("yaodai_information").GetComponent<Text>();
-        Image cingTou = GameObject.Find("yaodai").GetComponent<Image>();
-        Text cingBei_information = GameObject.Find("xiezi_information").GetComponent<Text>();
-        Image cingBei = GameObject.Find("xiezi").GetComponent<Image>();
-        Text cingYao_information = GameObject.Find("xianglian_information").GetComponent<Text>();
-        Image cingYao = GameObject.Find("xianglian").GetComponent<Image>();
+        Text belt_information = GameObject.Find("yaodai_information").GetComponent<Text>();
+        Image belt = GameObject.Find("yaodai").GetComponent<Image>();
+        Text shoes_information = GameObject.Find("xiezi_information").GetComponent<Text>();
+        Image shoes = GameObject.Find("xiezi").GetComponent<Image>();
+        Text necklace_information = GameObject.Find("xianglian_information").GetComponent<Text>();
+        Image necklace = GameObject.Find("xianglian").GetComponent<Image>();
         // If no sprite with that name exists, Resources.Load returns null and the Image is left
         // with no sprite.
         weapon.sprite = Resources.Load("wupin/" + save_player.player_zhuangbei[luoji_player * 6].Split('#')[0], typeof(Sprite)) as Sprite;
         armor.sprite = Resources.Load("wupin/" + save_player.player_zhuangbei[luoji_player * 6 + 1].Split('#')[0], typeof(Sprite)) as Sprite;
         helmet.sprite = Resources.Load("wupin/" + save_player.player_zhuangbei[luoji_player * 6 + 2].Split('#')[0], typeof(Sprite)) as Sprite;
-        cingTou.sprite = Resources.Load("wupin/" + save_player.player_zhuangbei[luoji_player * 6 + 3].Split('#')[0], typeof(Sprite)) as Sprite;
-        cingBei.sprite = Resources.Load("wupin/" + save_player.player_zhuangbei[luoji_player * 6 + 4].Split('#')[0], typeof(Sprite)) as Sprite;
-        cingYao.sprite = Resources.Load("wupin/" + save_player.player_zhuangbei[luoji_player * 6 + 5].Split('#')[0], typeof(Sprite)) as Sprite;
+        belt.sprite = Resources.Load("wupin/" + save_player.player_zhuangbei[luoji_player * 6 + 3].Split('#')[0], typeof(Sprite)) as Sprite;
+        shoes.sprite = Resources.Load("wupin/" + save_player.player_zhuangbei[luoji_player * 6 + 4].Split('#')[0], typeof(Sprite)) as Sprite;
+        necklace.sprite = Resources.Load("wupin/" + save_player.player_zhuangbei[luoji_player * 6 + 5].Split('#')[0], typeof(Sprite)) as Sprite;
         // The label gets the whole entry, including the sprite name and every '#' part.
         weapon_information.text = save_player.player_zhuangbei[luoji_player * 6];
         armor_information.text = save_player.player_zhuangbei[luoji_player * 6 + 1];
         helmet_information.text = save_player.player_zhuangbei[luoji_player * 6 + 2];
-        cingTou_information.text = save_player.player_zhuangbei[luoji_player * 6 + 3];
-        cingBei_information.text = save_player.player_zhuangbei[luoji_player * 6 + 4];
-        cingYao_information.text = save_player.player_zhuangbei[luoji_player * 6 + 5];
+        belt_information.text = save_player.player_zhuangbei[luoji_player * 6 + 3];
+        shoes_information.text = save_player.player_zhuangbei[luoji_player * 6 + 4];
+        necklace_information.text = save_player.player_zhuangbei[luoji_player * 6 + 5];
     }
     /// <summary>
     /// Runs until stopped, ticking once a second; 0:59:59 becomes 1:0:0, and fields print without
