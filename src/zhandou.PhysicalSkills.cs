@@ -24,7 +24,7 @@ public partial class zhandou : MonoBehaviour
         Text ziji_mofa_icon = GameObject.Find("zhandoudanwei" + n).transform.Find("MP").transform.Find("dangqian_MP").gameObject.GetComponent<Text>();
         Text diren_shenming = GameObject.Find("zhandoudanwei" + enemy_num).transform.Find("HP").transform.Find("max_HP").gameObject.GetComponent<Text>();
         Text ziji_mofa = GameObject.Find("zhandoudanwei" + n).transform.Find("MP").transform.Find("max_MP").gameObject.GetComponent<Text>();
-        Slider ziji_shenming = GameObject.Find("zhandoudanwei" + enemy_num).transform.Find("HP").transform.Find("life_value").gameObject.GetComponent<Slider>();
+        Slider diren_shenming_shu = GameObject.Find("zhandoudanwei" + enemy_num).transform.Find("HP").transform.Find("life_value").gameObject.GetComponent<Slider>();
         Slider ziji_mofa_value = GameObject.Find("zhandoudanwei" + n).transform.Find("MP").transform.Find("mana_value").gameObject.GetComponent<Slider>();
         Text number_icon = GameObject.Find("zhandoudanwei" + n).transform.Find("pet_number").gameObject.GetComponent<Text>();
         Text ziji_name = GameObject.Find("zhandoudanwei" + n).transform.Find("zhandoudanwei_name").gameObject.GetComponent<Text>();
